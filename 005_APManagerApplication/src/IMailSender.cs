@@ -1,0 +1,21 @@
+using Google.Apis.Auth.OAuth2;
+using Google.Apis.Gmail.v1;
+using Google.Apis.Gmail.v1.Data;
+using Google.Apis.Services;
+using Google.Apis.Util.Store;
+using APManagerAuthentication;
+using System.Threading;
+
+namespace APManagerApplication
+{
+	/// <summary>
+	/// メール送信通知インターフェース
+	/// </summary>
+	public interface IMailSender
+	{
+		/// <summary>
+		/// Takes the message text and the MAC address of the device that timed out.
+		/// </summary>
+		void Timeout(string message, string mac);
+	}
+}
