@@ -16,6 +16,11 @@ namespace APManagerDatabase
         /// プロトコルログ
         /// </summary>
         SYSLOG,
+
+        LOG_TYPE_APP = APPLICATION,
+        APPUTIL = APPLICATION,
+        LOG_TYPE_SYSLOG = SYSLOG,
+        Internal = SYSLOG,
     }
 
     /// <summary>

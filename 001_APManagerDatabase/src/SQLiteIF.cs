@@ -131,7 +131,11 @@ namespace APManagerDatabase
                     conn.Close();
                 }
 
-                // 生成したDBファイルにアクセス権限を追加する
+                // 生成したDBファイルにアクセス権限を追加する（ACLのあるWindowsのみ）
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    return;
+                }
                 FileSecurity fs = File.GetAccessControl(path);
                 FileSystemAccessRule rule = new FileSystemAccessRule(new NTAccount("everyone"),
                     FileSystemRights.Modify, AccessControlType.Allow);
@@ -1051,6 +1055,43 @@ namespace APManagerDatabase
             }
 
             return id;
+        }
+
+        // トランザクション通知を使わない呼び出し
+        public static void InsertLog(string path, List<DBLog> log)
+        {
+            InsertLog(path, log, null);
+        }
+
+        public static List<DBLog> SelectLatestLog(string path, DateTime date, int id, int count)
+        {
+            return SelectLatestLog(path, date, id, count, null);
+        }
+
+        public static List<DBLog> SelectLog(string path, DateTime date, int index, int count, SQLiteIF.ORDER order)
+        {
+            return SelectLog(path, date, index, count, order, null);
+        }
+
+        public static List<DBLog> SelectLog(string path, string[] macFilter, int[] priorityFilter, DateTime date,
+            int id, int count, SQLiteIF.ORDER order)
+        {
+            return SelectLog(path, macFilter, priorityFilter, date, id, count, order, null);
+        }
+
+        public static int SelectLogLastID(string path, DateTime date)
+        {
+            return SelectLogLastID(path, date, null);
+        }
+
+        public static List<DBLog> SelectAssociateLog(string path, string macAddress, DateTime day, bool isStartEdge)
+        {
+            return SelectAssociateLog(path, macAddress, day, isStartEdge, null);
+        }
+
+        public static List<DBLog> SelectAssociateLog(string path, string macAddress, DateTime day)
+        {
+            return SelectAssociateLog(path, macAddress, day, null);
         }
 
         /// <summary>
