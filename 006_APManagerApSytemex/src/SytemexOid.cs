@@ -10,6 +10,14 @@ namespace APManagerApSytemex
         /// </summary>
         public const string ENTERPRISE = "1.3.6.1.4.1.99999.1";
 
+        // 本体
+        public const string OID_MAC_ADDRESS = ENTERPRISE + ".1.1";
+
+        // 管理
+        public const string OID_GET_COMMUNITY = ENTERPRISE + ".2.1";
+        public const string OID_SET_COMMUNITY = ENTERPRISE + ".2.2";
+        public const string OID_SYSLOG_SERVER = ENTERPRISE + ".2.3";
+
         // 操作（値を書き込むとAPが実行する）
         public const string OID_CONFIG_DOWNLOAD = ENTERPRISE + ".9.1";
         public const string OID_CONFIG_DOWNLOAD_IP_PASSWORD = ENTERPRISE + ".9.2";
