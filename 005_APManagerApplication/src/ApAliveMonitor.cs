@@ -1,6 +1,7 @@
 namespace APManagerApplication
 {
     using APManagerApSytemex;
+    using APManagerAuthentication;
     using System;
     using System.Collections.Generic;
     using System.Net.NetworkInformation;

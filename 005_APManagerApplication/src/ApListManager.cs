@@ -5,6 +5,7 @@ namespace APManagerApplication
     using System.IO;
     using System.Text;
     using System.Xml.Serialization;
+    using APManagerApSytemex;
 
     /// <summary>
     /// Singleton that holds the registered devices by MAC and saves every change to

@@ -5,6 +5,8 @@ using System.Text;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using APManagerApSytemex;
+using APManagerAuthentication;
 using APManagerDatabase;
 
 namespace APManagerApplication
@@ -180,6 +182,29 @@ namespace APManagerApplication
                 throw new System.Exception("有効なIPアドレスが見つかりません");
             }
             return IPAddress.Parse(ipMask[0]);
+        }
+
+        /// <summary>
+        /// 指定したAPと同じネットワークにあるこのPCのIPアドレスを返す。ないときはnullを返す
+        /// </summary>
+        public static IPAddress GetIPAddress(IPAddress apIp)
+        {
+            foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (networkInterface.OperationalStatus != OperationalStatus.Up)
+                {
+                    continue;
+                }
+                foreach (UnicastIPAddressInformation unicast in networkInterface.GetIPProperties().UnicastAddresses)
+                {
+                    if (unicast.Address.AddressFamily == AddressFamily.InterNetwork &&
+                        Utility.IPtoNetAddress(unicast.Address.ToString(), unicast.IPv4Mask.ToString()) == Utility.IPtoNetAddress(apIp.ToString(), unicast.IPv4Mask.ToString()))
+                    {
+                        return unicast.Address;
+                    }
+                }
+            }
+            return null;
         }
 
         /// <summary>

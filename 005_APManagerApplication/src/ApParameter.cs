@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using AE.Net.Mail;
 using ClosedXML.Excel;
 
 using APManagerApSytemex;
@@ -30,6 +29,17 @@ namespace APManagerApplication
         /// MAX is not a row; it counts the rows above it, here 11. A new row goes before it.
         /// </summary>
         MAX,            // 11：行の数
+
+        // FormMain.3.cs での呼び名
+        DateTime = LatestDate,
+        Ip = IpAddress,
+        Mask = SubnetMask,
+        Gw = Gateway,
+        IpSetting = IpAddressGet,
+        Mac = MacAddress,
+        Firm = Version,
+        ClientCount = AssocStaNum,
+        Emergency = EmergencyMode,
     }
         #endregion
 
@@ -65,7 +75,14 @@ namespace APManagerApplication
         /// MAX counts the rows above it, here 16. Each value is the row's position, so reordering
         /// them reorders the table.
         /// </summary>
-        MAX             // 16：行の数
+        MAX,            // 16：行の数
+
+        // FormMain.3.cs での呼び名
+        Auto = AutoChannel,
+        Bandwidth = BandWidth,
+        AdditionalAuth = AddAuth,
+        Power = TxPower,
+        BroadcastSsid = Stealth,
     }
     #endregion
 }

@@ -6,6 +6,7 @@ using System.Net;
 using System.Threading.Tasks;
 using APManagerDatabase;
 using APManagerApElecom;
+using APManagerApSytemex;
 
 namespace APManagerApplication
 {

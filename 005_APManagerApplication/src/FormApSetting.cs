@@ -7,6 +7,7 @@ using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using APManagerApSytemex;
+using APManagerAuthentication;
 
 namespace APManagerApplication
 {

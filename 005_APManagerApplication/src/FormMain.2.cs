@@ -1,9 +1,7 @@
 using APManagerApSytemex;
-using APManagerApplication.Mail;
 using APManagerAuthentication;
 using APManagerDatabase;
 using ClosedXML.Excel;
-using Google.Apis.Gmail.v1.Data;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -11,8 +11,6 @@ using System.Resources;
 using APManagerApSytemex;
 using APManagerAuthentication;
 using APManagerDatabase;
-using Google.Apis.Gmail.v1;
-using AE.Net.Mail;
 using System.Security.Policy;
 using TFTPServer;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
 using System.Runtime;
-using TFTP_Server;
+using TFTPServer;
 using APManagerApSytemex;
 using APManagerDatabase;
 using APManagerAuthentication;
@@ -11,7 +11,7 @@ using System.Net.NetworkInformation;
 
 namespace APManagerApplication
 {
-    public partial class FormMain : Form , APManagerApSytemex.IApSearch, APManagerApSytemex.ILogger, APManagerApSytemex.IApAliveMonitor, APManagerApSytemex.ITrapListener, APManagerApSytemex.IMailSender
+    public partial class FormMain : Form , IApSearch, ILogger, IApAliveMonitor, ITrapListener, IMailSender
     {
         /// <summary>
         /// Adapts a CompareFunc delegate to the non-generic IComparer, so a list view sorter can be

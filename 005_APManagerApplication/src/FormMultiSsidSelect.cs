@@ -61,7 +61,7 @@ namespace APManagerApplication
         {
             List<ApDevice> deviceList = this.apDeviceList.ToList<ApDevice>();
             // Index 0 throws if the device list is empty.
-            String modelName = this.apDeviceList[0].Model;
+            String modelName = this.apDeviceList[0].ModelString;
 
             // マルチSSID設定に対応したバージョンかを確認
             for (int i=0; i < deviceList.Count; i++)
@@ -258,7 +258,7 @@ namespace APManagerApplication
                 FormApSetting formApSetting = new FormApSetting(SettingType.MultiSsidSetting, this.apDeviceList);
 
                 // マルチSSID設定リスト
-                List<ApSsidItem> ssidList = formSsidSetting.GetSsidList();
+                List<SsidItem> ssidList = formSsidSetting.GetSsidList();
 
                 // マルチSSID設定情報を設定ベースアクセスポイント設定画面に付与
                 formApSetting.InitMultiSsidItem(ssidList);

@@ -4,6 +4,7 @@ using System.Data;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using APManagerApElecom;
+using APManagerApSytemex;
 using System.Linq;
 
 namespace APManagerApplication

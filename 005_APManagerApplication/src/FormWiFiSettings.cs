@@ -1478,6 +1478,7 @@ namespace APManagerApplication {
 
             // A fresh ApDevice carries only this band's settings to the confirmation form. Only
             // the channel field that matches AutoChannel is assigned.
+            {
             ApDevice ap = new ApDevice();
             ap.WirelessProps2.WirelessEnabled = wifiEnabled;
             ap.WirelessProps2.Mode2 = mode;
@@ -1495,6 +1496,7 @@ namespace APManagerApplication {
             formWiFiSettingConfirm.Dispose();
             if (result == DialogResult.OK) {
                 Close();
+            }
             }
         }
 
@@ -1697,6 +1699,7 @@ namespace APManagerApplication {
                 }
             }
 
+            {
             ApDevice ap = new ApDevice();
             ap.WirelessProps5.WirelessEnabled = wifiEnabled;
             ap.WirelessProps5.Mode5 = mode;
@@ -1713,6 +1716,7 @@ namespace APManagerApplication {
             formWiFiSettingConfirm.Dispose();
             if (result == DialogResult.OK) {
                 Close();
+            }
             }
         }
 
@@ -1844,6 +1848,7 @@ namespace APManagerApplication {
                 }
             }
 
+            {
             ApDevice ap = new ApDevice();
             ap.WirelessProps6.WirelessEnabled = wifiEnabled;
             ap.WirelessProps6.Mode6 = mode;
@@ -1860,6 +1865,7 @@ namespace APManagerApplication {
             formWiFiSettingConfirm.Dispose();
             if (result == DialogResult.OK) {
                 Close();
+            }
             }
         }
 

@@ -304,7 +304,7 @@ namespace APManagerApplication
                 // すでに登録されているMACアドレスとのチェック
                 ApDevice[] checkedApDevices = new ApDevice[checkedApCount];
                 for (int i = 0; i < checkedApCount; i++)
-                    checkedApDevices[i] = apDeviceList[listViewAP.CheckedItems[i].Index];
+                    checkedApDevices[i] = this.apDeviceList[listViewAP.CheckedItems[i].Index];
 
                 // Duplicate and capacity checks run for every target device. A failure on any one
                 // of them cancels the add for all of them.
@@ -405,7 +405,7 @@ namespace APManagerApplication
             // すでに登録されているMACアドレスとのチェック
             ApDevice[] checkedApDevices = new ApDevice[checkedApCount];
             for (int i = 0 ; i < checkedApCount ; i++)
-                checkedApDevices[i] = apDeviceList[listViewAP.CheckedItems[i].Index];
+                checkedApDevices[i] = this.apDeviceList[listViewAP.CheckedItems[i].Index];
 
             foreach (ApDevice ap in checkedApDevices)
             {

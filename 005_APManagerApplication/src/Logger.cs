@@ -6,6 +6,7 @@ using System.Threading;
 
 using APManagerDatabase;
 using APManagerApElecom;
+using APManagerApSytemex;
 
 namespace APManagerApplication
 {

@@ -71,6 +71,15 @@ namespace HTTPServer
         }
 
         /// <summary>
+        /// URL のホストを指定したアドレスにしたもの
+        /// </summary>
+        public string GetURL(string ipAddress)
+        {
+            var fileName = Path.GetFileName(_fileName);
+            return string.Format("{0}://{1}:{2}/{3}", _certificate == null ? "http" : "https", ipAddress, _port, fileName);
+        }
+
+        /// <summary>
         /// The file is read once and cached, so a later Start serves the same bytes even if the
         /// file changed.
         /// </summary>

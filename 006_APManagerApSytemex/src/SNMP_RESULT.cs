@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace APManagerApSytemex
+{
+    public class ApSytemexInterfaceException : Exception
+    {
+    }
+
+    public enum SNMP_RESULT
+    {
+        FAILURE,
+        SUCCESS
+    }
+}
