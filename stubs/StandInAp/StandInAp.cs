@@ -90,17 +90,13 @@ namespace StandInAp
                         {
                             continue;
                         }
+                        // 転送の操作は終えてから応答する（管理側は応答を受けてからTFTPの送信ファイルを外す）
+                        RunActions(stored);
                         byte[] bytes = response.Encode();
                         udp.Send(bytes, bytes.Length, from);
                         foreach (SnmpVarbind vb in stored)
                         {
                             SendSyslog(vb);
-                        }
-                        if (stored.Count > 0)
-                        {
-                            Thread actions = new Thread(() => RunActions(stored));
-                            actions.IsBackground = true;
-                            actions.Start();
                         }
                     }
                     catch (Exception ex)
@@ -355,7 +351,7 @@ namespace StandInAp
         }
 
         /// <summary>
-        /// 操作のOIDへのSETを実行する（SETの応答の後、別スレッドで）
+        /// 操作のOIDへのSETを実行する（SETの応答の前に。再起動だけは応答の後に別スレッドで）
         /// </summary>
         static void RunActions(List<SnmpVarbind> stored)
         {
@@ -391,7 +387,7 @@ namespace StandInAp
                             }
                             break;
                         case SytemexOid.OID_REBOOT:
-                            Reboot();
+                            new Thread(Reboot) { IsBackground = true }.Start();
                             break;
                         default:
                             continue;
