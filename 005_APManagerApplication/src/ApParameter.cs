@@ -85,4 +85,19 @@ namespace APManagerApplication
         BroadcastSsid = Stealth,
     }
     #endregion
+
+
+    #region ステーション詳細情報
+
+    /// <summary>
+    /// ステーション詳細の行情報（SSID詳細の行を使う）
+    /// </summary>
+    enum RowStationDetail
+    {
+        MacAdderss,             // 0：MACアドレス
+        ConnectionTime,         // 1：接続時間
+        ConnectionStartDate,    // 2：接続開始日時
+        IpAddress,              // 3：IPアドレス
+    }
+    #endregion
 }

@@ -6,7 +6,7 @@ using APManagerApSytemex;
 
 namespace APManagerApplication
 {
-    enum ColumnAp
+    enum ColListViewAp
     {
         Name,
         Mode,
@@ -23,6 +23,19 @@ namespace APManagerApplication
         /// <summary>
         /// MAX is not a column; it counts the columns above it, here 12.
         /// </summary>
-        MAX
+        MAX,
+
+        // FormMain.3.cs での呼び名
+        colName = Name,
+        colMode = Mode,
+        colStatus = Status,
+        colIpAddress = IpAddress,
+        colMacAddress = MacAddress,
+        colModel = Model,
+        colConnectedClientCount = AssicStaNum,
+        colFirmwareVersion = Version,
+        colSnmpVersion = SnmpVersion,
+        colLastReceiveDateTime = LatestDate,
+        colGroup = Group,
     }
 }

@@ -1,0 +1,14 @@
+using System;
+
+namespace APManagerApplication
+{
+    /// <summary>
+    /// 使えるネットワークがない
+    /// </summary>
+    public class ApNetworkNotFoundException : Exception
+    {
+        public ApNetworkNotFoundException(string message) : base(message)
+        {
+        }
+    }
+}
