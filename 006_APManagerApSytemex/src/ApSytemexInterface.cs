@@ -147,6 +147,336 @@ namespace APManagerApSytemex
             return this.Write(ip, sp, new Dictionary<string, object> { { "SetCommunityName", set }, { "GetCommunityName", get } });
         }
 
+        public SNMP_RESULT setWirelessProperties(IPAddress ip, ApItem ap, SsidItem.Frequency freq, SnmpVersionParameter sp, bool isStandardChannelBandWitdh)
+        {
+            string path = BandField("WirelessProps", freq);
+            return this.Write(ip, sp, path, GetPath(ap, path));
+        }
+
+        public SNMP_RESULT setSsidItem(IPAddress ip, SsidItem ssid, ApItem ap, SnmpVersionParameter sp)
+        {
+            return this.setMultiSsid(ip, new List<SsidItem> { ssid }, ap, sp);
+        }
+
+        /// <summary>
+        /// SSIDを書く（APのSSIDのうちifNumberが同じものを置き換え、ないものは加える）
+        /// </summary>
+        public SNMP_RESULT setMultiSsid(IPAddress ip, List<SsidItem> ssids, ApItem ap, SnmpVersionParameter sp)
+        {
+            List<SsidItem> list = new List<SsidItem>(ap.SsidList);
+            foreach (SsidItem ssid in ssids)
+            {
+                int index = list.FindIndex(x => x.ifNumber == ssid.ifNumber);
+                if (index < 0)
+                {
+                    list.Add(ssid);
+                }
+                else
+                {
+                    list[index] = ssid;
+                }
+            }
+            return this.Write(ip, sp, "SsidList", list);
+        }
+
+        public SNMP_RESULT setNumberOfSsid(IPAddress ip, int number, SsidItem.Frequency freq, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, BandField("WirelessProps", freq) + ".MaxSSID", number);
+        }
+
+        public SNMP_RESULT setWirelessDetail(IPAddress ip, SsidItem.Frequency freq, WirelessDetailParameter detail, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, BandField("WirelessDetail", freq), detail);
+        }
+
+        public SNMP_RESULT setWDSSetting(IPAddress ip, SsidItem.Frequency freq, WDSParameter wds, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, (freq == SsidItem.Frequency.MLO) ? "WDSMLO" : BandField("WDS", freq), wds);
+        }
+
+        public SNMP_RESULT setMLOSetting(IPAddress ip, MLOParameter mlo, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "MLO", mlo);
+        }
+
+        public SNMP_RESULT setGuestNetwork(IPAddress ip, ApItem.GuestNetworkProperty guest, ApItem ap, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, "GuestNetworkProps", guest);
+        }
+
+        /// <summary>
+        /// MACアドレスフィルタに加える（numberが0以上なら偶数は mac_filter、奇数は mac_filterEx、負なら番号 -number のフィルタ）
+        /// </summary>
+        public SNMP_RESULT addMacFilter(IPAddress ip, string[] add, string[] current, int number, SnmpVersionParameter sp)
+        {
+            return this.WriteFilter(ip, sp, MacFilterField(number), current.Union(add, StringComparer.OrdinalIgnoreCase).ToList());
+        }
+
+        public SNMP_RESULT delMacFilterAll(IPAddress ip, int number, SnmpVersionParameter sp)
+        {
+            return this.WriteFilter(ip, sp, MacFilterField(number), new List<string>());
+        }
+
+        public SNMP_RESULT delSelectedMacFilter(IPAddress ip, string[] delete, int number, SnmpVersionParameter sp)
+        {
+            return this.DeleteFromFilter(ip, sp, MacFilterField(number), delete);
+        }
+
+        public SNMP_RESULT setMacFilterName(IPAddress ip, string name, int number, SnmpVersionParameter sp)
+        {
+            return this.WriteFilter(ip, sp, MacFilterField(number).Replace("FilterList", "Name"), name);
+        }
+
+        public SNMP_RESULT addWiredMacFilter(IPAddress ip, string[] add, string[] current, int number, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, WiredMacFilterField(number), current.Union(add, StringComparer.OrdinalIgnoreCase).ToList());
+        }
+
+        public SNMP_RESULT delWiredMacFilterAll(IPAddress ip, int number, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, WiredMacFilterField(number), new List<string>());
+        }
+
+        public SNMP_RESULT delSelectedWiredMacFilter(IPAddress ip, string[] delete, int number, SnmpVersionParameter sp)
+        {
+            return this.DeleteFromFilter(ip, sp, WiredMacFilterField(number), delete);
+        }
+
+        public SNMP_RESULT setNtpServer(IPAddress ip, bool enable, string address, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, new Dictionary<string, object> { { "ntpServerEnabled", enable ? ApItem.FunctionEnabled.Enabled : ApItem.FunctionEnabled.Disabled }, { "ntpServerAddressString", address } });
+        }
+
+        public SNMP_RESULT setRadiusServer(IPAddress ip, ApItem.RadiusServerProperties[] radius, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "RadiusServer", radius);
+        }
+
+        public SNMP_RESULT setEmergencyMode(IPAddress ip, bool emergencyMode, bool emergencyExec, ApItem.AvailablePortProperty availablePort, ApItem ap, SnmpVersionParameter sp)
+        {
+            SNMP_RESULT result = this.Write(ip, sp, new Dictionary<string, object> { { "EmergencyMode", emergencyMode }, { "EmergencyExec", emergencyExec } });
+            return (result == SNMP_RESULT.SUCCESS && availablePort != null) ? this.Write(ip, sp, "EmergencyAvailablePort", availablePort) : result;
+        }
+
+        /// <summary>
+        /// LAN側のIPアドレス、マスク、ゲートウェイ、DNS（APのIPアドレスが変わる）
+        /// </summary>
+        public SNMP_RESULT setLanSetting(IPAddress ip, ApItem ap, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, new Dictionary<string, object>
+            {
+                { "IPAllocation", ap.IPAllocation },
+                { "SubnetMaskString", ap.SubnetMaskString },
+                { "DefaultGatewayString", ap.DefaultGatewayString },
+                { "PrimaryDnsServer", ap.PrimaryDnsServer },
+                { "SecondaryDnsServer", ap.SecondaryDnsServer },
+                { "IPAddressString", ap.IPAddressString },
+            });
+        }
+
+        public SNMP_RESULT setLanDhcpSetting(IPAddress ip, ApItem.LanDhcpProperty lanDhcp, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, "LanDhcp", lanDhcp);
+        }
+
+        public SNMP_RESULT setManagement(IPAddress ip, ApItem ap, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, new Dictionary<string, object> { { "LoginUsername", ap.LoginUsername }, { "LoginPassword", ap.LoginPassword }, { "SysLocation", ap.SysLocation } });
+        }
+
+        public SNMP_RESULT setVLan(IPAddress ip, ApItem.VLanProperty vlan, SnmpVersionParameter sp)
+        {
+            return this.Write(ip, sp, "VLanProps", vlan);
+        }
+
+        /// <summary>
+        /// 初期状態のAPに管理者とコミュニティを設定する（APは初期状態でなくなる）
+        /// </summary>
+        public SNMP_RESULT setInitialSetting(IPAddress ip, ApItem ap, string set, string get, ApItem current)
+        {
+            return this.Write(ip, current.SnmpVersion, new Dictionary<string, object>
+            {
+                { "LoginUsername", ap.LoginUsername },
+                { "LoginPassword", ap.LoginPassword },
+                { "SetCommunityName", set },
+                { "GetCommunityName", get },
+                { "InitialState", false },
+            });
+        }
+
+        /// <summary>
+        /// APのSNMPのバージョン（v3のユーザー）を書く。成功したら以後この設定でAPと通信する
+        /// </summary>
+        public SNMP_RESULT setSnmpVersion(IPAddress ip, ApItem ap, ApItem current)
+        {
+            SNMP_RESULT result = this.Write(ip, current.SnmpVersion, "SnmpVersion", ap.SnmpVersion);
+            if (result == SNMP_RESULT.SUCCESS)
+            {
+                current.SnmpVersion.Copy(ap.SnmpVersion);
+            }
+            return result;
+        }
+
+        public SNMP_RESULT setOperationMode(IPAddress ip, ApItem ap, ApItem current)
+        {
+            return this.Write(ip, current.SnmpVersion, "Router.OpeMode", ap.Router.OpeMode);
+        }
+
+        public SNMP_RESULT setWanConfig(IPAddress ip, RouterParameter.WANSetting wan, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.Wan", wan);
+        }
+
+        public SNMP_RESULT setLanConfig(IPAddress ip, RouterParameter.LanSetting lan, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.Lan", lan);
+        }
+
+        public SNMP_RESULT setFixedDHCPSetting(IPAddress ip, RouterParameter.FixedDhcpSetting fixedDhcp, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.FixedDhcp", fixedDhcp);
+        }
+
+        public SNMP_RESULT deleteAllFixedDHCPClient(IPAddress ip, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.FixedDhcp.IpInformationList", new List<RouterParameter.FixedDhcpSetting.IPInformation>());
+        }
+
+        public SNMP_RESULT setHttpAccess(IPAddress ip, RouterParameter.AccessSetting access, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.HttpAccess", access);
+        }
+
+        public SNMP_RESULT setSnmpAccess(IPAddress ip, RouterParameter.AccessSetting access, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.SnmpAccess", access);
+        }
+
+        public SNMP_RESULT setDDNSSetting(IPAddress ip, RouterParameter.DDNSSetting ddns, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.DDNS", ddns);
+        }
+
+        public SNMP_RESULT setQoSSetting(IPAddress ip, RouterParameter.QoSSetting qos, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.QoS", qos);
+        }
+
+        public SNMP_RESULT deleteAllQosRules(IPAddress ip, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.QoS.QoSList", new RouterParameter.QoSSetting.QoSItem[0]);
+        }
+
+        public SNMP_RESULT setDMZSetting(IPAddress ip, RouterParameter.DMZSetting dmz, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.DMZ", dmz);
+        }
+
+        public SNMP_RESULT setPortFowardSetting(IPAddress ip, RouterParameter.PortFowardSetting portFoward, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.PortFoward", portFoward);
+        }
+
+        public SNMP_RESULT deleteAllPortFoward(IPAddress ip, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "Router.PortFoward.RuleList", new RouterParameter.PortFowardSetting.PortFowardingItem[0]);
+        }
+
+        public SNMP_RESULT setRebootScheduleSetting(IPAddress ip, RebootScheduleParameter schedule, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "RebootSchedule", schedule);
+        }
+
+        public SNMP_RESULT deleteAllRebootSchedules(IPAddress ip, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "RebootSchedule.SucheduledItemList", new List<RebootScheduleParameter.SucheduledItem>());
+        }
+
+        public SNMP_RESULT setAdminLinkSetting(IPAddress ip, AdminLinkParameter adminLink, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "AdminLink", adminLink);
+        }
+
+        public SNMP_RESULT setFwAutoUpdateSetting(IPAddress ip, ApItem.FunctionEnabled autoUpdate, ApItem ap)
+        {
+            return this.Write(ip, ap.SnmpVersion, "FwAutoUpdate", autoUpdate);
+        }
+
+        public SNMP_RESULT fwCheckLatestVersion(IPAddress ip, ApItem ap)
+        {
+            return this.SetOne(ip, ap.SnmpVersion, new SnmpVarbind(SytemexOid.OID_FW_CHECK_LATEST_VERSION, SnmpType.Integer, 1), DEFAULT_TIMEOUT) ? SNMP_RESULT.SUCCESS : SNMP_RESULT.FAILURE;
+        }
+
+        public SNMP_RESULT fwUpdateNow(IPAddress ip, ApItem ap)
+        {
+            return this.SetOne(ip, ap.SnmpVersion, new SnmpVarbind(SytemexOid.OID_FW_UPDATE_NOW, SnmpType.Integer, 1), DEFAULT_TIMEOUT) ? SNMP_RESULT.SUCCESS : SNMP_RESULT.FAILURE;
+        }
+
+        public SNMP_RESULT setFirmwareInitialize(IPAddress ip, ApItem.InitializationMethod method, ApItem ap)
+        {
+            return this.SetOne(ip, ap.SnmpVersion, new SnmpVarbind(SytemexOid.OID_FW_INITIALIZE, SnmpType.Integer, (int)method), DEFAULT_TIMEOUT) ? SNMP_RESULT.SUCCESS : SNMP_RESULT.FAILURE;
+        }
+
+        /// <summary>
+        /// 周波数の帯のフィールド名（"WirelessProps" と F5 なら "WirelessProps5"）
+        /// </summary>
+        private static string BandField(string name, SsidItem.Frequency freq)
+        {
+            switch (freq)
+            {
+                case SsidItem.Frequency.F5:
+                    return name + "5";
+                case SsidItem.Frequency.F6:
+                    return name + "6";
+                default:
+                    return name + "2";
+            }
+        }
+
+        /// <summary>
+        /// フィルタ番号のリスト（0以上: 偶数 mac_filter、奇数 mac_filterEx。負: 番号 -number のフィルタ）
+        /// </summary>
+        private static string MacFilterField(int number)
+        {
+            if (number < 0)
+            {
+                return "MACFilters[" + (-number) + "].FilterList";
+            }
+            return (number % 2 == 0) ? "mac_filter" : "mac_filterEx";
+        }
+
+        private static string WiredMacFilterField(int number)
+        {
+            return (number % 2 == 0) ? "Router.WiredLanMacFilter" : "Router.WiredLanMacFilterEx";
+        }
+
+        /// <summary>
+        /// フィルタのリスト（または番号つきフィルタのセル "MACFilters[n].F"）に値を書く
+        /// </summary>
+        private SNMP_RESULT WriteFilter(IPAddress ip, SnmpVersionParameter sp, string field, object value)
+        {
+            return this.SetAll(ip, sp, new List<SnmpVarbind> { ToVarbind(FieldOid(field), value) });
+        }
+
+        /// <summary>
+        /// フィルタのリストから指定したMACアドレスを消す（今のリストはAPから読む）
+        /// </summary>
+        private SNMP_RESULT DeleteFromFilter(IPAddress ip, SnmpVersionParameter sp, string field, string[] delete)
+        {
+            SnmpClient client = this.NewClient(ip, sp, false, DEFAULT_TIMEOUT);
+            List<string> list;
+            try
+            {
+                list = ((List<string>)FromVarbind(client.Get(FieldOid(field))[0], typeof(List<string>)));
+            }
+            catch (SnmpException)
+            {
+                return SNMP_RESULT.FAILURE;
+            }
+            list.RemoveAll(x => delete.Contains(x, StringComparer.OrdinalIgnoreCase));
+            return this.WriteFilter(ip, sp, field, list);
+        }
+
         #endregion
 
         #region 表による読み書き
@@ -185,6 +515,12 @@ namespace APManagerApSytemex
         private SNMP_RESULT Write(IPAddress ip, SnmpVersionParameter sp, string path, object source)
         {
             List<SnmpVarbind> varbinds = new List<SnmpVarbind>();
+            if (Entries(path + "[]").Any(i => OID_TABLE[i, 1] == path + "[]"))
+            {
+                // リストそのものを書く
+                AddRows(varbinds, Entries(path + "[]").First(), (IList)source, 1);
+                return this.SetAll(ip, sp, varbinds);
+            }
             foreach (int i in Entries(path))
             {
                 string field = OID_TABLE[i, 1];
@@ -363,6 +699,21 @@ namespace APManagerApSytemex
                     yield return i;
                 }
             }
+        }
+
+        /// <summary>
+        /// フィールドのOID（"L[n].F" はリストLの列Fのn行目）
+        /// </summary>
+        private static string FieldOid(string field)
+        {
+            int open = field.IndexOf('[');
+            if (open < 0)
+            {
+                return Oid(OID_TABLE[Entries(field).First(), 0]);
+            }
+            int close = field.IndexOf(']');
+            string column = field.Substring(0, open) + "[]" + field.Substring(close + 1);
+            return Oid(OID_TABLE[Entries(column).First(), 0]) + "." + field.Substring(open + 1, close - open - 1);
         }
 
         private static string Oid(string relative)

@@ -26,5 +26,8 @@ namespace APManagerApSytemex
         public const string OID_FW_UPDATE = ENTERPRISE + ".9.5";
         public const string OID_FW_UPDATE_URL = ENTERPRISE + ".9.6";
         public const string OID_REBOOT = ENTERPRISE + ".9.7";
+        public const string OID_FW_INITIALIZE = ENTERPRISE + ".9.8";
+        public const string OID_FW_CHECK_LATEST_VERSION = ENTERPRISE + ".9.9";
+        public const string OID_FW_UPDATE_NOW = ENTERPRISE + ".9.10";
     }
 }
