@@ -568,8 +568,8 @@ namespace APManagerApplication
             get
             {
                 // True only when every device reports MacFiliterMode as
-                // ApItem.MACFilterModeType.Disable.
-                return (this.apList.Find(x => !(x.MacFiliterMode == ApItem.MACFilterModeType.Disable)) == null);
+                // ApItem.MACFilterModeType.Filter (numbered filters).
+                return (this.apList.Find(x => !(x.MacFiliterMode == ApItem.MACFilterModeType.Filter)) == null);
             }
         }
 
