@@ -262,8 +262,8 @@ namespace APManagerApSytemex
             { "6.16.2", "Router.QoS.DownBandWidth" },
             { "6.16.3", "Router.QoS.UpBandWidth" },
             { "6.16.20", "Router.QoS.QoSList[]" },
-            { "6.16.20.1", "Router.QoS.QoSList[].DirectionTypeString" },
-            { "6.16.20.2", "Router.QoS.QoSList[].LimitationTypeString" },
+            { "6.16.20.1", "Router.QoS.QoSList[].DirectionType" },
+            { "6.16.20.2", "Router.QoS.QoSList[].LimitationType" },
             { "6.16.20.3", "Router.QoS.QoSList[].IPAddress" },
             { "6.16.20.4", "Router.QoS.QoSList[].BandWidth" },
             { "6.17.1", "Router.DMZ.Enabled" },
@@ -272,7 +272,7 @@ namespace APManagerApSytemex
             { "6.18.20", "Router.PortFoward.RuleList[]" },
             { "6.18.20.1", "Router.PortFoward.RuleList[].IPAddress" },
             { "6.18.20.2", "Router.PortFoward.RuleList[].Comment" },
-            { "6.18.20.3", "Router.PortFoward.RuleList[].ProtcolTypeString" },
+            { "6.18.20.3", "Router.PortFoward.RuleList[].ProtcolType" },
             { "6.18.20.4", "Router.PortFoward.RuleList[].PortNumber" },
 
             // ゲストネットワーク
