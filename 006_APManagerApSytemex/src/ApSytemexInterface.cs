@@ -301,10 +301,8 @@ namespace APManagerApSytemex
             { "7.23", "GuestNetworkProps.AdminMac" },
             { "7.24", "GuestNetworkProps.AuthType" },
             { "7.25", "GuestNetworkProps.SmtpAuthType" },
-            { "7.40", "GuestNetworkProps.availablePort[]" },
-            { "7.40.1", "GuestNetworkProps.availablePort[].IPAddress" },
-            { "7.40.2", "GuestNetworkProps.availablePort[].MACAddress" },
-            { "7.40.3", "GuestNetworkProps.availablePort[].RemainingTime" },
+            { "7.40", "GuestNetworkProps.availablePort.PortType" },
+            { "7.41", "GuestNetworkProps.availablePort.PortMap" },
 
             // 機能
             { "10.1", "Is80211vProhibitedToDisable" },

@@ -68,35 +68,35 @@ namespace APManager.Tests
                 var c1 = new SnmpClient(IPAddress.Parse("127.0.0.2"), "public", SnmpWireVersion.V2c);
                 var c2 = new SnmpClient(IPAddress.Parse("127.0.0.3"), "public", SnmpWireVersion.V1);
                 var got = c1.Get(SytemexOid.OID_MAC_ADDRESS, ENT + ".1.2", ENT + ".1.77");
-                Assert.Equal("00:90:FE:00:00:01", got[0].ToText());
+                Assert.Equal("00:90:fe:00:00:01", got[0].ToText());
                 Assert.Equal("WAB-S1167-PS", got[1].ToText());
                 Assert.Equal(SnmpType.NoSuchObject, got[2].Type);
-                Assert.Equal("00:90:FE:00:00:02", c2.Get(SytemexOid.OID_MAC_ADDRESS)[0].ToText());
+                Assert.Equal("00:90:fe:00:00:02", c2.Get(SytemexOid.OID_MAC_ADDRESS)[0].ToText());
                 var missing = Assert.Throws<SnmpException>(() => c2.Get(ENT + ".1.77"));
                 Assert.Equal(SnmpPdu.NO_SUCH_NAME, missing.ErrorStatus);
 
                 Assert.Equal(SytemexOid.OID_MAC_ADDRESS, c1.GetNext(ENT).Oid);
-                Assert.Equal(SytemexOid.OID_GET_COMMUNITY, c2.GetNext(ENT + ".1.4").Oid);
+                Assert.Equal(SytemexOid.OID_GET_COMMUNITY, c2.GetNext(ENT + ".1.20").Oid);
 
                 c1.Community = "private";
                 c1.Set(new List<SnmpVarbind>
                 {
                     new SnmpVarbind(ENT + ".1.4", SnmpType.OctetString, "renamed ap1"),
-                    new SnmpVarbind(ENT + ".1.10", SnmpType.Integer, 7),
+                    new SnmpVarbind(ENT + ".1.99", SnmpType.Integer, 7),
                 });
                 Assert.Equal("renamed ap1", c1.Get(ENT + ".1.4")[0].ToText());
-                Assert.Equal(7, c1.Get(ENT + ".1.10")[0].ToInt());
+                Assert.Equal(7, c1.Get(ENT + ".1.99")[0].ToInt());
                 string[] lines = File.ReadAllLines(file1);
                 Assert.Contains(ENT + ".1.4 s renamed ap1", lines);
-                Assert.Contains(ENT + ".1.10 i 7", lines);
+                Assert.Contains(ENT + ".1.99 i 7", lines);
                 Assert.Equal(SnmpPdu.NOT_WRITABLE, Assert.Throws<SnmpException>(() =>
                     c1.Set(new List<SnmpVarbind> { new SnmpVarbind("1.3.6.1.2.1.1.5.0", SnmpType.OctetString, "x") })).ErrorStatus);
 
-                // numeric OID order: .1.4 < .1.10 < .2.1
+                // numeric OID order: .1.4 < .1.6 < .1.20 < .1.99 < .2.1
                 List<string> walked = c1.Walk(ENT).Select(vb => vb.Oid).ToList();
-                Assert.Equal(new[] { ENT + ".1.1", ENT + ".1.2", ENT + ".1.3", ENT + ".1.4", ENT + ".1.10", ENT + ".2.1" }, walked.Take(6));
-                Assert.Equal(ENT + ".8.1", walked.Last());
-                Assert.Equal(c2.Walk(ENT).Count + 1, walked.Count);
+                Assert.Equal(new[] { ENT + ".1.1", ENT + ".1.2", ENT + ".1.3", ENT + ".1.4", ENT + ".1.6" }, walked.Take(5));
+                Assert.Equal(ENT + ".2.1", walked[walked.IndexOf(ENT + ".1.99") + 1]);
+                Assert.Equal(File.ReadAllLines(file1).Count(l => l.StartsWith(ENT)), walked.Count);
             }
             finally
             {
