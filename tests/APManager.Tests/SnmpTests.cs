@@ -17,7 +17,7 @@ namespace APManager.Tests
         /// <summary>
         /// Starts StandInAp.exe on ip:161 with a copy of a table in a temp folder and waits until it answers.
         /// </summary>
-        static Process StartAp(string ip, string table, out string file)
+        internal static Process StartAp(string ip, string table, out string file)
         {
             string bin = Path.GetDirectoryName(typeof(SnmpTests).Assembly.Location);
             string dir = Path.Combine(Path.GetTempPath(), "apm-ap-" + Guid.NewGuid().ToString("N"));
@@ -44,7 +44,7 @@ namespace APManager.Tests
             }
         }
 
-        static void Stop(Process ap, string file)
+        internal static void Stop(Process ap, string file)
         {
             if (!ap.HasExited)
             {
