@@ -908,11 +908,19 @@ namespace APManagerApSytemex
         #region 表による読み書き
 
         /// <summary>
-        /// SNMPの相手を作る（書き込みなら書き込み用のコミュニティ）
+        /// SNMPの相手を作る（spがv3ならそのユーザーで、v1なら書き込みは書き込み用のコミュニティで）
         /// </summary>
         private SnmpClient NewClient(IPAddress ip, SnmpVersionParameter sp, bool forSet, int timeout)
         {
-            SnmpClient client = new SnmpClient(ip, forSet ? this.SetCommunityName : this.GetCommunityName, SnmpWireVersion.V2c);
+            SnmpClient client;
+            if (sp != null && sp.VersionCode == SnmpVersionParameter.Version.V3)
+            {
+                client = new SnmpClient(ip, sp);
+            }
+            else
+            {
+                client = new SnmpClient(ip, forSet ? this.SetCommunityName : this.GetCommunityName, SnmpWireVersion.V2c);
+            }
             client.Timeout = timeout;
             return client;
         }

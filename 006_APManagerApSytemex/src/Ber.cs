@@ -170,6 +170,14 @@ namespace APManagerApSytemex
         }
 
         /// <summary>
+        /// 次に読む位置（dataの先頭から）
+        /// </summary>
+        public int Position
+        {
+            get { return pos; }
+        }
+
+        /// <summary>
         /// 読み終わったか
         /// </summary>
         public bool AtEnd

@@ -3,7 +3,7 @@ using System;
 namespace APManagerApSytemex
 {
     /// <summary>
-    /// SNMPの要求が失敗した（応答なし、またはerror-statusつきの応答）
+    /// SNMPの要求が失敗した（応答なし、error-statusつきの応答、またはv3のReport）
     /// </summary>
     public class SnmpException : Exception
     {
@@ -26,11 +26,16 @@ namespace APManagerApSytemex
         public int ErrorIndex { get; private set; }
 
         /// <summary>
+        /// v3で相手が返したReportのOID（usmStatsWrongDigests など。Reportでなければnull）
+        /// </summary>
+        public string ReportOid { get; private set; }
+
+        /// <summary>
         /// 応答がなかったか
         /// </summary>
         public bool IsTimeout
         {
-            get { return ErrorStatus == SnmpPdu.NO_ERROR; }
+            get { return ErrorStatus == SnmpPdu.NO_ERROR && ReportOid == null; }
         }
 
         public SnmpException(string message) : base(message)
@@ -41,6 +46,11 @@ namespace APManagerApSytemex
         {
             ErrorStatus = errorStatus;
             ErrorIndex = errorIndex;
+        }
+
+        public SnmpException(string message, string reportOid) : base(message)
+        {
+            ReportOid = reportOid;
         }
 
         /// <summary>

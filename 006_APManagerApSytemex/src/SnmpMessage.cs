@@ -12,6 +12,8 @@ namespace APManagerApSytemex
     {
         V1 = 0,
         V2c = 1,
+        // SNMPv3（SnmpV3Messageで符号化する）
+        V3 = 3,
     }
 
     /// <summary>
@@ -27,6 +29,8 @@ namespace APManagerApSytemex
         TrapV1 = 0xA4,
         // SNMPv2-Trap-PDU
         TrapV2 = 0xA7,
+        // SNMPv3のReport-PDU（RFC 3416）
+        Report = 0xA8,
     }
 
     /// <summary>
@@ -116,6 +120,7 @@ namespace APManagerApSytemex
                 case SnmpPduType.Response:
                 case SnmpPduType.SetRequest:
                 case SnmpPduType.TrapV2:
+                case SnmpPduType.Report:
                     pdu.RequestId = (int)Ber.ToInteger(reader.Read(0x02));
                     pdu.ErrorStatus = (int)Ber.ToInteger(reader.Read(0x02));
                     pdu.ErrorIndex = (int)Ber.ToInteger(reader.Read(0x02));

@@ -2,6 +2,9 @@
 // for trying and testing APManager without the hardware.
 // It answers SNMP v1/v2c from an OID table in a text file, stores SETs in that file, sends a syslog line
 // for each SET, and acts on the AP's operation OIDs (TFTP config download/upload, firmware update, reboot traps).
+// It answers SNMPv3 (USM) for the one user of the AP's own SnmpVersion OIDs in its table (ENTERPRISE.2.10.2 user
+// name, .3 authentication 0 none/1 MD5/2 SHA, .4 password, .5 encryption 0 none/1 DES/2 AES, .6 privacy password);
+// when .2.10.1 (VersionCode) is 1 it answers v3 only. Its engine ID is made from its MAC address.
 //
 //   mono StandInAp.exe <ip-address> <port> <table-file>      e.g. 127.0.0.2 161 ap1.txt
 //
@@ -37,6 +40,17 @@ namespace StandInAp
         const string OID_IF_INDEX_1 = "1.3.6.1.2.1.2.2.1.1.1";
         const string OID_IF_OPER_STATUS_1 = "1.3.6.1.2.1.2.2.1.8.1";
 
+        // APのSNMPv3設定（SnmpVersionParameter）
+        const string OID_SNMP_VERSION = SytemexOid.ENTERPRISE + ".2.10.1";
+        const string OID_V3_USER_NAME = SytemexOid.ENTERPRISE + ".2.10.2";
+        const string OID_V3_AUTHENTICATION = SytemexOid.ENTERPRISE + ".2.10.3";
+        const string OID_V3_PASSWORD = SytemexOid.ENTERPRISE + ".2.10.4";
+        const string OID_V3_ENCRYPTION = SytemexOid.ENTERPRISE + ".2.10.5";
+        const string OID_V3_PRE_SHARED_KEY = SytemexOid.ENTERPRISE + ".2.10.6";
+
+        // engineTimeの許容差（秒、RFC 3414）
+        const int TIME_WINDOW = 150;
+
         // 表の型の文字（x は OCTET STRING の16進）
         static readonly string[] LETTERS = { "i", "u", "c", "t", "a", "s", "o", "n" };
         static readonly SnmpType[] TYPES =
@@ -52,6 +66,13 @@ namespace StandInAp
         static Dictionary<string, SnmpVarbind> table = new Dictionary<string, SnmpVarbind>();
         static object tableLock = new object();
         static int startTick = Environment.TickCount;
+
+        // SNMPv3のエンジンとユーザー
+        static byte[] engineId;
+        static int engineBoots = 1;
+        static string userKey;
+        static UsmUser user;
+        static uint[] usmStats = new uint[7];
 
         static int Main(string[] args)
         {
@@ -72,6 +93,8 @@ namespace StandInAp
                 }
             }
 
+            engineId = EngineId();
+
             using (UdpClient udp = new UdpClient(address.AddressFamily))
             {
                 // 同じアドレス・ポートの二台目は起動しない（Monoは既定で共用を許す）
@@ -85,14 +108,22 @@ namespace StandInAp
                         IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
                         byte[] packet = udp.Receive(ref from);
                         List<SnmpVarbind> stored = new List<SnmpVarbind>();
-                        SnmpMessage response = Answer(SnmpMessage.Decode(packet), stored);
-                        if (response == null)
+                        byte[] bytes;
+                        if (SnmpV3Message.IsV3(packet))
+                        {
+                            bytes = AnswerV3(SnmpV3Message.Decode(packet), stored);
+                        }
+                        else
+                        {
+                            SnmpMessage response = Answer(SnmpMessage.Decode(packet), stored);
+                            bytes = (response == null) ? null : response.Encode();
+                        }
+                        if (bytes == null)
                         {
                             continue;
                         }
                         // 転送の操作は終えてから応答する（管理側は応答を受けてからTFTPの送信ファイルを外す）
                         RunActions(stored);
-                        byte[] bytes = response.Encode();
                         udp.Send(bytes, bytes.Length, from);
                         foreach (SnmpVarbind vb in stored)
                         {
@@ -108,71 +139,218 @@ namespace StandInAp
         }
 
         /// <summary>
-        /// 要求への応答を作る。コミュニティが違えばnull（応答しない）。SETした値はstoredに入れる
+        /// v1/v2cの要求への応答を作る。コミュニティが違うか、v3だけのAPならnull（応答しない）。SETした値はstoredに入れる
         /// </summary>
         static SnmpMessage Answer(SnmpMessage request, List<SnmpVarbind> stored)
         {
-            SnmpPdu pdu = request.Pdu;
-            bool v1 = request.Version == SnmpWireVersion.V1;
-            SnmpPdu answer = new SnmpPdu(SnmpPduType.Response, pdu.RequestId, pdu.Varbinds);
+            SnmpPdu answer;
             lock (tableLock)
             {
-                bool canSet = request.Community == Text(SytemexOid.OID_SET_COMMUNITY);
-                bool canGet = canSet || request.Community == Text(SytemexOid.OID_GET_COMMUNITY);
-                bool isGet = pdu.Type == SnmpPduType.GetRequest;
-
-                if ((isGet || pdu.Type == SnmpPduType.GetNextRequest) && canGet)
-                {
-                    for (int i = 0; i < pdu.Varbinds.Count; i++)
-                    {
-                        string oid = pdu.Varbinds[i].Oid;
-                        SnmpVarbind vb = isGet ? Find(oid) : Next(oid);
-                        if (vb == null)
-                        {
-                            if (v1)
-                            {
-                                return Error(request, SnmpPdu.NO_SUCH_NAME, i + 1);
-                            }
-                            vb = new SnmpVarbind(oid, isGet ? SnmpType.NoSuchObject : SnmpType.EndOfMibView, null);
-                        }
-                        answer.Varbinds[i] = vb;
-                    }
-                }
-                else if (pdu.Type == SnmpPduType.SetRequest && canSet)
-                {
-                    for (int i = 0; i < pdu.Varbinds.Count; i++)
-                    {
-                        SnmpVarbind vb = pdu.Varbinds[i];
-                        if (!table.ContainsKey(vb.Oid) && !vb.Oid.StartsWith(SytemexOid.ENTERPRISE + "."))
-                        {
-                            return Error(request, v1 ? SnmpPdu.NO_SUCH_NAME : SnmpPdu.NOT_WRITABLE, i + 1);
-                        }
-                        if (Format(vb) == null)
-                        {
-                            return Error(request, v1 ? SnmpPdu.BAD_VALUE : SnmpPdu.WRONG_TYPE, i + 1);
-                        }
-                    }
-                    foreach (SnmpVarbind vb in pdu.Varbinds)
-                    {
-                        table[vb.Oid] = vb;
-                        stored.Add(vb);
-                    }
-                    Save();
-                }
-                else
+                if (Text(OID_SNMP_VERSION) == "1")
                 {
                     return null;
                 }
+                bool canSet = request.Community == Text(SytemexOid.OID_SET_COMMUNITY);
+                bool canGet = canSet || request.Community == Text(SytemexOid.OID_GET_COMMUNITY);
+                answer = AnswerPdu(request.Pdu, request.Version == SnmpWireVersion.V1, canGet, canSet, stored);
             }
-            return new SnmpMessage(request.Version, request.Community, answer);
+            return (answer == null) ? null : new SnmpMessage(request.Version, request.Community, answer);
         }
 
-        static SnmpMessage Error(SnmpMessage request, int status, int index)
+        /// <summary>
+        /// v3の要求への応答（またはReport）のバイト列を作る。USMの確かめはRFC 3414の順:
+        /// エンジンID、ユーザー名、セキュリティレベル、認証、時刻、復号
+        /// </summary>
+        static byte[] AnswerV3(SnmpV3Message request, List<SnmpVarbind> stored)
         {
-            SnmpPdu answer = new SnmpPdu(SnmpPduType.Response, request.Pdu.RequestId, request.Pdu.Varbinds);
+            lock (tableLock)
+            {
+                UsmUser u = TableUser();
+                if (!SameBytes(request.EngineId, engineId))
+                {
+                    return Report(request, SnmpV3Message.UNKNOWN_ENGINE_IDS, null);
+                }
+                if (u == null || request.UserName != u.Name)
+                {
+                    return Report(request, SnmpV3Message.UNKNOWN_USER_NAMES, null);
+                }
+                if ((request.Flags & (SnmpV3Message.FLAG_AUTH | SnmpV3Message.FLAG_PRIV)) != u.Flags)
+                {
+                    return Report(request, SnmpV3Message.UNSUPPORTED_SEC_LEVELS, null);
+                }
+                if (u.HasAuth && !request.Authenticate(u))
+                {
+                    return Report(request, SnmpV3Message.WRONG_DIGESTS, null);
+                }
+                if (u.HasAuth && (request.EngineBoots != engineBoots || Math.Abs(request.EngineTime - EngineTime()) > TIME_WINDOW))
+                {
+                    // 時刻のずれは認証つきで知らせる
+                    return Report(request, SnmpV3Message.NOT_IN_TIME_WINDOWS, u);
+                }
+                try
+                {
+                    request.Decrypt(u);
+                }
+                catch (FormatException)
+                {
+                    return Report(request, SnmpV3Message.DECRYPTION_ERRORS, null);
+                }
+                SnmpPdu answer = AnswerPdu(request.Pdu, false, true, true, stored);
+                if (answer == null)
+                {
+                    return null;
+                }
+                return new SnmpV3Message(request.MessageId, u.Flags, engineId, engineBoots, EngineTime(), u.Name, answer).Encode(u);
+            }
+        }
+
+        /// <summary>
+        /// usmStatsのReport（reportableでない要求にはnull）。userがあれば認証つき
+        /// </summary>
+        static byte[] Report(SnmpV3Message request, int stat, UsmUser u)
+        {
+            if ((request.Flags & SnmpV3Message.FLAG_REPORTABLE) == 0)
+            {
+                return null;
+            }
+            usmStats[stat]++;
+            SnmpVarbind vb = new SnmpVarbind(SnmpV3Message.USM_STATS + stat + ".0", SnmpType.Counter32, usmStats[stat]);
+            SnmpPdu pdu = new SnmpPdu(SnmpPduType.Report, (request.Pdu == null) ? 0 : request.Pdu.RequestId, new[] { vb });
+            byte flags = (u == null) ? (byte)0 : SnmpV3Message.FLAG_AUTH;
+            return new SnmpV3Message(request.MessageId, flags, engineId, engineBoots, EngineTime(), request.UserName, pdu).Encode(u);
+        }
+
+        /// <summary>
+        /// 表のv3ユーザー（ユーザー名が空ならnull）。鍵は表の値が変わったときだけ作り直す
+        /// </summary>
+        static UsmUser TableUser()
+        {
+            SnmpVersionParameter sp = new SnmpVersionParameter
+            {
+                VersionCode = SnmpVersionParameter.Version.V3,
+                UserName = Text(OID_V3_USER_NAME) ?? "",
+                AuthenticationType = (SnmpVersionParameter.Authentication)Number(OID_V3_AUTHENTICATION),
+                Password = Text(OID_V3_PASSWORD) ?? "",
+                EncryptionType = (SnmpVersionParameter.Encryption)Number(OID_V3_ENCRYPTION),
+                PreSharedKey = Text(OID_V3_PRE_SHARED_KEY) ?? "",
+            };
+            if (sp.UserName.Length == 0)
+            {
+                return null;
+            }
+            string key = string.Join("\n", sp.UserName, sp.AuthenticationType, sp.Password, sp.EncryptionType, sp.PreSharedKey);
+            if (key != userKey)
+            {
+                user = new UsmUser(sp, engineId);
+                userKey = key;
+            }
+            return user;
+        }
+
+        /// <summary>
+        /// エンジンID（RFC 3411: 企業番号99999に最上位ビット、形式3 = MACアドレス。MACが読めなければ形式1 = IPv4）
+        /// </summary>
+        static byte[] EngineId()
+        {
+            List<byte> id = new List<byte> { 0x80, 0x01, 0x86, 0x9F };
+            string hex = Regex.Replace(Text(SytemexOid.OID_MAC_ADDRESS) ?? "", "[^0-9A-Fa-f]", "");
+            if (hex.Length == 12)
+            {
+                id.Add(3);
+                for (int i = 0; i < 12; i += 2)
+                {
+                    id.Add(Convert.ToByte(hex.Substring(i, 2), 16));
+                }
+            }
+            else
+            {
+                id.Add(1);
+                id.AddRange(address.GetAddressBytes());
+            }
+            return id.ToArray();
+        }
+
+        /// <summary>
+        /// 起動（再起動）からの秒数
+        /// </summary>
+        static int EngineTime()
+        {
+            return (Environment.TickCount - startTick) / 1000;
+        }
+
+        static bool SameBytes(byte[] a, byte[] b)
+        {
+            return a.Length == b.Length && Convert.ToBase64String(a) == Convert.ToBase64String(b);
+        }
+
+        /// <summary>
+        /// 表の整数（無ければ0）
+        /// </summary>
+        static int Number(string oid)
+        {
+            SnmpVarbind vb = Find(oid);
+            return (vb == null) ? 0 : vb.ToInt();
+        }
+
+        /// <summary>
+        /// PDUへの応答のPDUを作る（呼ぶ側がtableLockを持つ）。答えないときはnull
+        /// </summary>
+        static SnmpPdu AnswerPdu(SnmpPdu pdu, bool v1, bool canGet, bool canSet, List<SnmpVarbind> stored)
+        {
+            SnmpPdu answer = new SnmpPdu(SnmpPduType.Response, pdu.RequestId, pdu.Varbinds);
+            bool isGet = pdu.Type == SnmpPduType.GetRequest;
+
+            if ((isGet || pdu.Type == SnmpPduType.GetNextRequest) && canGet)
+            {
+                for (int i = 0; i < pdu.Varbinds.Count; i++)
+                {
+                    string oid = pdu.Varbinds[i].Oid;
+                    SnmpVarbind vb = isGet ? Find(oid) : Next(oid);
+                    if (vb == null)
+                    {
+                        if (v1)
+                        {
+                            return Error(pdu, SnmpPdu.NO_SUCH_NAME, i + 1);
+                        }
+                        vb = new SnmpVarbind(oid, isGet ? SnmpType.NoSuchObject : SnmpType.EndOfMibView, null);
+                    }
+                    answer.Varbinds[i] = vb;
+                }
+            }
+            else if (pdu.Type == SnmpPduType.SetRequest && canSet)
+            {
+                for (int i = 0; i < pdu.Varbinds.Count; i++)
+                {
+                    SnmpVarbind vb = pdu.Varbinds[i];
+                    if (!table.ContainsKey(vb.Oid) && !vb.Oid.StartsWith(SytemexOid.ENTERPRISE + "."))
+                    {
+                        return Error(pdu, v1 ? SnmpPdu.NO_SUCH_NAME : SnmpPdu.NOT_WRITABLE, i + 1);
+                    }
+                    if (Format(vb) == null)
+                    {
+                        return Error(pdu, v1 ? SnmpPdu.BAD_VALUE : SnmpPdu.WRONG_TYPE, i + 1);
+                    }
+                }
+                foreach (SnmpVarbind vb in pdu.Varbinds)
+                {
+                    table[vb.Oid] = vb;
+                    stored.Add(vb);
+                }
+                Save();
+            }
+            else
+            {
+                return null;
+            }
+            return answer;
+        }
+
+        static SnmpPdu Error(SnmpPdu request, int status, int index)
+        {
+            SnmpPdu answer = new SnmpPdu(SnmpPduType.Response, request.RequestId, request.Varbinds);
             answer.ErrorStatus = status;
             answer.ErrorIndex = index;
-            return new SnmpMessage(request.Version, request.Community, answer);
+            return answer;
         }
 
         static SnmpVarbind Find(string oid)
@@ -421,6 +599,7 @@ namespace StandInAp
             SendLinkTrap(ip, community, false);
             Thread.Sleep(1000);
             startTick = Environment.TickCount;
+            engineBoots++;
             SendLinkTrap(ip, community, true);
         }
 
