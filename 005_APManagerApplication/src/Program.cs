@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace APManagerApplication
+{
+    /// <summary>
+    /// アプリケーションの開始
+    /// </summary>
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // 設定の復元（FormOptionManager が restore フォルダに置いたファイル）は再起動後に有効になるため、
+            // 設定を読む前に共通フォルダへ移す
+            string restorePath = Const.GetCommonAppPath(Const.RESTORE_DIRECTORY);
+            if (Directory.Exists(restorePath))
+            {
+                foreach (string file in Directory.GetFiles(restorePath))
+                {
+                    File.Copy(file, Const.GetCommonAppPath(Path.GetFileName(file)), true);
+                }
+                Directory.Delete(restorePath, true);
+            }
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormMain());
+        }
+    }
+}
