@@ -55,6 +55,10 @@ namespace APManager.Tests
                     try
                     {
                         List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
+                        if (failure != null)
+                        {
+                            throw failure;
+                        }
                         if (DateTime.Now > deadline)
                         {
                             throw new TimeoutException("UI script stuck; open: " + string.Join(", ", forms.Select(f => f.GetType().Name)));
@@ -73,7 +77,19 @@ namespace APManager.Tests
                             {
                                 Step step = steps[0];
                                 steps.RemoveAt(0);
-                                step.Act(form);
+                                // Acted on outside the tick, so that a dialog it opens runs its own loop while
+                                // the timer goes on ticking.
+                                form.BeginInvoke((Action)(() =>
+                                {
+                                    try
+                                    {
+                                        step.Act(form);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        failure = failure ?? ex;
+                                    }
+                                }));
                             }
                         }
                     }

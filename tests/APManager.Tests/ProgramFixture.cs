@@ -1,0 +1,53 @@
+extern alias InstallHelper;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using APManagerApplication;
+using APManagerApSytemex;
+
+namespace APManager.Tests
+{
+    /// <summary>
+    /// What the program's jobs need around them in a test: a DB folder, WaitTime.ini with one-second
+    /// waits (so FormApSetting does not wait minutes), stand-in APs and ApDevices read from them.
+    /// </summary>
+    static class ProgramFixture
+    {
+        /// <summary>Writes WaitTime.ini with the shortest wait (1 s) for every setting.</summary>
+        public static void ShortWaits()
+        {
+            string path = Const.GetCommonAppPath(Const.WAIT_TIME_FILE_NAME).Replace('\\', '/');
+            File.WriteAllLines(path, new[] { "[HEADER]", "Version=1.0", "[WaitTime]" }
+                .Concat(Enum.GetNames(typeof(SettingType)).Select(n => n + "=1")));
+        }
+
+        /// <summary>An ApDevice read from the stand-in AP at ip, as the AP search makes it.</summary>
+        public static ApDevice Device(string ip)
+        {
+            var device = new ApDevice();
+            device.IPAddressString = ip;
+            ApSytemexInterface.GetInstance().UpdateApItem(ip, device, null);
+            return device;
+        }
+
+        /// <summary>Starts a stand-in AP with a copy of table and returns it with its table file.</summary>
+        public static StandIn Ap(string ip, string table)
+        {
+            string file;
+            Process process = SnmpTests.StartAp(ip, table, out file);
+            return new StandIn { Process = process, File = file };
+        }
+
+        public sealed class StandIn : IDisposable
+        {
+            public Process Process;
+            public string File;
+
+            public void Dispose()
+            {
+                SnmpTests.Stop(Process, File);
+            }
+        }
+    }
+}
