@@ -9,8 +9,9 @@
 #
 # The subnet 10.231.0.0/28 holds only the manager's side and the test hosts: the bridge apmbr0 on
 # this machine has 10.231.0.1; host K is the namespace apK with 10.231.0.(K+1) on its eth0, a veth
-# whose other end apm-apK is a port of the bridge; its MAC is 00:90:FE:00:00:K (a Const.MAC_VENDORS
-# prefix; the MAC that the stand-in AP tables apK.txt give). The namespace noap has
+# whose other end apm-apK is a port of the bridge; its MAC is 00:90:FE:00:00:(16K-15) in hex, i.e.
+# :01, :11, :21 (a Const.MAC_VENDORS prefix; the program takes MACs one apart for the same AP, so
+# the hosts' MACs are further apart; give a stand-in AP's table the same MAC). The namespace noap has
 # 10.231.0.(N+2) and the MAC 02:00:00:00:00:01 (no vendor prefix: a host that is not an AP).
 # The namespaces have no route beyond their own subnet and no forwarding or NAT is set up for them,
 # so no traffic goes anywhere else.
@@ -60,7 +61,7 @@ up)
     ip link set "$BRIDGE" up
     echo "manager $NET.1 ($BRIDGE)"
     for k in $(seq 1 "$n"); do
-        add_host "ap$k" "$NET.$((k + 1))" "$VENDOR:00:00:$(printf %02x "$k")"
+        add_host "ap$k" "$NET.$((k + 1))" "$VENDOR:00:00:$(printf %02x $((16 * k - 15)))"
     done
     add_host noap "$NET.$((n + 2))" 02:00:00:00:00:01
     ;;
