@@ -110,6 +110,11 @@ namespace APManager.Tests
             {
                 if (main != null)
                 {
+                    // What the window stops when it closes, in case a failed script only disposed it
+                    Logger.GetInstance().StopImportLatestLog();
+                    ((MailSender)Field(main, "sender")).Stop();
+                    ((ApSearch)Field(main, "apSearch")).Stop(false);
+                    ((TrapListener)Field(main, "trapListener"))?.Stop();
                     // The alive monitor and the TFTP server run until the process ends.
                     ((ApAliveMonitor)Field(main, "apAliveMonitor")).Stop();
                     var tftp = (TFTPServer.TFTPServer)Field(Field(main, "tftpServer"), "tftp");
