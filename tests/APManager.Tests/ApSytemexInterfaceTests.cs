@@ -40,10 +40,10 @@ namespace APManager.Tests
                 Assert.Equal(new[] { "02:00:00:00:01:01" }, item.mac_filter);
 
                 var elecom = new ApElecomInterface();
-                Assert.Equal("00:90:fe:00:00:02", elecom.GetMacAddress("127.0.0.3", 0, V1));
+                Assert.Equal("00:90:fe:00:00:11", elecom.GetMacAddress("127.0.0.3", 0, V1));
                 ApBase found = elecom.GetApBase(Ap2, "00:00:00:00:00:00", V1);
                 Assert.Equal(ApBase.ApModel.WAB_I1750_MS, found.Model);
-                Assert.Equal("00:90:fe:00:00:02", found.MacAddressString);
+                Assert.Equal("00:90:fe:00:00:11", found.MacAddressString);
                 Assert.True(found.IsManual);
             }
             finally

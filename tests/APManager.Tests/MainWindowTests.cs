@@ -81,7 +81,7 @@ namespace APManager.Tests
                     .On<FormMain>(f =>
                     {
                         once = ApRows(f);
-                        ap2 = new RunningAp("10.231.0.3", "ap2.txt", 2, AP2_MAC);
+                        ap2 = new RunningAp("10.231.0.3", "ap2.txt", 2);
                         Item<ToolStripButton>(f, "toolStripButtonOption").PerformClick();
                     }, f => LogMessages(f).Contains("AP検出を終了しました"))
                     .On<FormOption>(f =>
@@ -175,7 +175,7 @@ namespace APManager.Tests
                 using (var smtp = new SmtpStandIn(SMTP_PORT))
                 using (new TestNet(2))
                 using (var ap1 = new RunningAp("10.231.0.2", "ap1.txt", 1))
-                using (var ap2 = new RunningAp("10.231.0.3", "ap2.txt", 2, AP2_MAC))
+                using (var ap2 = new RunningAp("10.231.0.3", "ap2.txt", 2))
                 {
                     // ap1 is in グループ1, whose mails go to the SMTP stand-in; ap2 in no group: Options.xml's server does not answer
                     state.Groups(new[] { "00:90:fe:00:00:01" });
@@ -251,12 +251,6 @@ namespace APManager.Tests
 
         const string MAC = SytemexOid.ENTERPRISE + ".1.1";
         const string NAME = SytemexOid.ENTERPRISE + ".1.4";
-
-        /// <summary>
-        /// The MAC that stubs/testnet.sh gives host 2: ap2.txt's 00:90:fe:00:00:02 is one apart from
-        /// ap1's, and the program takes such MACs for one AP.
-        /// </summary>
-        const string AP2_MAC = MAC + " s 00:90:fe:00:00:11";
 
         static string[] Details(string[] row)
         {

@@ -71,7 +71,7 @@ namespace APManager.Tests
                 Assert.Equal("00:90:fe:00:00:01", got[0].ToText());
                 Assert.Equal("WAB-S1167-PS", got[1].ToText());
                 Assert.Equal(SnmpType.NoSuchObject, got[2].Type);
-                Assert.Equal("00:90:fe:00:00:02", c2.Get(SytemexOid.OID_MAC_ADDRESS)[0].ToText());
+                Assert.Equal("00:90:fe:00:00:11", c2.Get(SytemexOid.OID_MAC_ADDRESS)[0].ToText());
                 var missing = Assert.Throws<SnmpException>(() => c2.Get(ENT + ".1.77"));
                 Assert.Equal(SnmpPdu.NO_SUCH_NAME, missing.ErrorStatus);
 

@@ -75,10 +75,10 @@ namespace APManager.Tests
             {
                 // ApSearch's order for an unknown AP: the v3 initial setting, then v1
                 var elecom = new ApElecomInterface();
-                ApBase found = elecom.GetApBase(ip, "00:90:fe:00:00:03", initial);
+                ApBase found = elecom.GetApBase(ip, "00:90:fe:00:00:21", initial);
                 Assert.Equal("ap3", found.Name);
                 Assert.Equal(ApBase.ApModel.S1167_PS, found.Model);
-                Assert.Throws<ApSytemexInterfaceException>(() => elecom.GetApBase(ip, "00:90:fe:00:00:03", V1));
+                Assert.Throws<ApSytemexInterfaceException>(() => elecom.GetApBase(ip, "00:90:fe:00:00:21", V1));
 
                 var iface = ApSytemexInterface.GetInstance();
                 ApItem item = NewItem(ip);

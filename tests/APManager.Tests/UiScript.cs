@@ -41,11 +41,34 @@ namespace APManager.Tests
             return this;
         }
 
+        /// <summary>
+        /// One UI thread for every script: Mono hands the completions of background work (a
+        /// BackgroundWorker, a task continued on a window) to the thread that made the first window.
+        /// </summary>
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = StartUiThread();
+
+        static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
+        {
+            var work = new System.Collections.Concurrent.BlockingCollection<Action>();
+            var thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
+
         /// <summary>Shows the dialog that open() makes, runs the steps and returns when it closes.</summary>
         public void Run(Func<Form> open, int timeoutSeconds = 120)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            uiWork.Add(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 DateTime deadline = DateTime.Now.AddSeconds(timeoutSeconds);
@@ -116,10 +139,13 @@ namespace APManager.Tests
                     failure = failure ?? ex;
                 }
                 timer.Stop();
+                timer.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            if (!done.Wait(TimeSpan.FromSeconds(timeoutSeconds + 60)))
+            {
+                throw new TimeoutException("UI script did not end");
+            }
             if (failure != null)
             {
                 throw new Exception("UI script failed", failure);
