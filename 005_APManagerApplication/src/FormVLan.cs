@@ -34,6 +34,9 @@ namespace APManagerApplication
 
             //モード選択のコンボボックスの初期化
             InitializeComboBoxes();
+
+            // Monoはチェック済みで加えた行のItemCheckedを起こさないため、先頭のAPを選んで値を読み込む
+            listViewAP.Items[0].Selected = true;
         }
 
         //listViewAPの初期化
