@@ -51,6 +51,8 @@ namespace APManagerApplication
             listViewAP.Columns.Add("設定ベースAP選択", -2, HorizontalAlignment.Left);
             listViewAP.Columns.Add("IPアドレス", -2, HorizontalAlignment.Left);
             InitializeRadiusServerProperties();
+            // Monoはチェック済みで加えた行のItemCheckedを起こさないため、先頭のAPの値をここで読み込む
+            listViewAP_ItemChecked(listViewAP, new ItemCheckedEventArgs(listViewAP.Items[0]));
         }
 
         //================================================================================

@@ -36,14 +36,14 @@ namespace APManager.Tests
 
                     Assert.Contains("Syslog", script.Messages[0]);
                     Assert.Equal("127.0.0.51", ProgramFixture.Device(IP).SyslogServerAddressString);
-                    // 代役APは設定を受けるたびに新しいSyslogサーバーへ一行送る
+                    // 代役APは設定を受けるたびにSyslogサーバーへ一行送る。ログ欄と同じ問い合わせで読む
                     DBLog line = null;
                     for (DateTime end = DateTime.Now.AddSeconds(10); line == null && DateTime.Now < end; Thread.Sleep(200))
                     {
-                        line = SQLiteIF.SelectLog(db, DateTime.Now, 0, 100, SQLiteIF.ORDER.ASC)
+                        line = SQLiteIF.SelectLatestLog(db, DateTime.Now.Date, 1, 100)
                             .FirstOrDefault(l => l.Message.Contains("127.0.0.51"));
                     }
-                    Assert.Equal("00:90:FE:00:00:01", line.MacAddress.ToUpper());
+                    Assert.Equal("00:90:FE:00:00:01", line?.MacAddress.ToUpper());
                 }
             }
             finally
@@ -74,19 +74,12 @@ namespace APManager.Tests
         public void RadiusServersAreSetThroughTheirDialogAndConfirm()
         {
             ProgramFixture.ShortWaits();
-            using (ProgramFixture.Ap(IP, "ap1.txt"))
+            // 8つのRADIUSサーバー（2.4GHz～MLOのプライマリ・セカンダリ）に認証・管理ポートを持つAP
+            using (Ap(IP, "ap1.txt", Enumerable.Range(1, 8).SelectMany(i => new[] { "17.3." + i + " i 1812", "17.5." + i + " i 1813" }).ToArray()))
             {
                 var script = Settle(new UiScript()
                     .On<FormRadiusServer>(f =>
                     {
-                        // 代役の表はポートが0なので、全タブに正しいポートを入れる
-                        foreach (string name in new[] { "2gPri", "2gSec", "5gPri", "5gSec", "6gPri", "6gSec", "MloPri", "MloSec" })
-                        {
-                            var tab = UiScript.Get<UserControl>(f, "RadiusServer" + name);
-                            UiScript.Type(tab, "textAuthPort", "1812");
-                            UiScript.Type(tab, "textManagementPort", "1813");
-                            UiScript.Type(tab, "textSessionTimeout", "3600");
-                        }
                         var primary = UiScript.Get<UserControl>(f, "RadiusServer2gPri");
                         UiScript.Type(primary, "textRadiusServer", "192.0.2.10");
                         UiScript.Type(primary, "textSharedSecret", "secret!");
@@ -97,10 +90,11 @@ namespace APManager.Tests
                 script.Run(Open(() => new FormRadiusServer(new[] { ProgramFixture.Device(IP) })));
 
                 Assert.Contains("共有シークレット", script.Messages[0]);
-                ApItem.RadiusServerProperties primaryAfter = ProgramFixture.Device(IP).RadiusServer[0];
-                Assert.Equal("192.0.2.10", primaryAfter.Url);
-                Assert.Equal("secret1", primaryAfter.SharedSecret);
-                Assert.Equal(1812, primaryAfter.AuthPort);
+                ApItem.RadiusServerProperties[] after = ProgramFixture.Device(IP).RadiusServer;
+                Assert.Equal("192.0.2.10", after[0].Url);
+                Assert.Equal("secret1", after[0].SharedSecret);
+                Assert.Equal(1812, after[0].AuthPort);
+                Assert.Equal(1813, after[7].ManagementPort);
             }
         }
 
