@@ -32,7 +32,7 @@ namespace APManager.Tests
                     var script = Settle(new UiScript()
                         .On<FormSyslog>(f => { UiScript.Type(f, "textBoxSyslogServer", "300.1.1.1"); UiScript.Click(f, "buttonOK"); })
                         .On<FormSyslog>(f => { UiScript.Type(f, "textBoxSyslogServer", "127.0.0.51"); UiScript.Click(f, "buttonOK"); }));
-                    script.Run(Open(() => new FormSyslog(new[] { device })));
+                    script.Run(() => new FormSyslog(new[] { device }));
 
                     Assert.Contains("Syslog", script.Messages[0]);
                     Assert.Equal("127.0.0.51", ProgramFixture.Device(IP).SyslogServerAddressString);
@@ -61,7 +61,7 @@ namespace APManager.Tests
                 var script = Settle(new UiScript()
                     .On<FormNtpServer>(f => { UiScript.Get<CheckBox>(f, "checkBoxNtpEnable").Checked = true; UiScript.Type(f, "textBoxNtpServer", "ntp_server"); UiScript.Click(f, "buttonOK"); })
                     .On<FormNtpServer>(f => { UiScript.Type(f, "textBoxNtpServer", "ntp.nict.jp"); UiScript.Click(f, "buttonOK"); }));
-                script.Run(Open(() => new FormNtpServer(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormNtpServer(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("無効な文字", script.Messages[0]);
                 ApDevice after = ProgramFixture.Device(IP);
@@ -87,7 +87,7 @@ namespace APManager.Tests
                     })
                     .On<FormRadiusServer>(f => { UiScript.Type(UiScript.Get<UserControl>(f, "RadiusServer2gPri"), "textSharedSecret", "secret1"); UiScript.Click(f, "buttonOK"); })
                     .On<FormRadiusServerConfirm>(f => UiScript.Click(f, "buttonOK")));
-                script.Run(Open(() => new FormRadiusServer(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormRadiusServer(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("共有シークレット", script.Messages[0]);
                 ApItem.RadiusServerProperties[] after = ProgramFixture.Device(IP).RadiusServer;
@@ -112,7 +112,7 @@ namespace APManager.Tests
                     .On<FormMACFilter>(f => { first(f); UiScript.Type(f, "textBoxAddMAC", "03:00:00:00:00:01"); UiScript.Click(f, "buttonAddMacText"); })
                     .On<FormMACFilter>(f => { UiScript.Type(f, "textBoxAddMAC", "02-00-00-00-02-02"); UiScript.Click(f, "buttonAddMacText"); })
                     .On<FormMacFilterConfirm>(f => UiScript.Click(f, "buttonOK")));
-                add.Run(Open(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) })));
+                add.Run(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("偶数", add.Messages[0]);
                 Assert.Equal(new[] { "02:00:00:00:01:01", "02:00:00:00:02:02" }, ProgramFixture.Device(IP).mac_filter);
 
@@ -120,7 +120,7 @@ namespace APManager.Tests
                     .On<FormMACFilter>(f => { first(f); UiScript.Click(f, "buttonSelectedDelete"); })
                     .On<FormMACFilter>(f => { UiScript.Get<ListView>(f, "listViewMAC").Items[0].Checked = true; UiScript.Click(f, "buttonSelectedDelete"); })
                     .On<FormMacFileterSelectedDeleteConfirm>(f => UiScript.Click(f, "buttonOK")));
-                deleteSelected.Run(Open(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) })));
+                deleteSelected.Run(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("MACアドレスを選択", deleteSelected.Messages[0]);
                 Assert.Equal(new[] { "02:00:00:00:02:02" }, ProgramFixture.Device(IP).mac_filter);
 
@@ -128,7 +128,7 @@ namespace APManager.Tests
                     .On<FormMACFilter>(f => UiScript.Click(f, "buttonSaveRef"))
                     .On<FormMACFilter>(f => { first(f); SaveAs(csv); UiScript.Click(f, "buttonSaveRef"); })
                     .On<FormMACFilter>(f => UiScript.Click(f, "buttonClose"), f => File.Exists(csv));
-                save.Run(Open(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) })));
+                save.Run(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("一つだけ", save.Messages[0]);
                 Assert.Equal("02:00:00:00:02:02", File.ReadAllText(csv));
 
@@ -136,7 +136,7 @@ namespace APManager.Tests
                     .On<FormMACFilter>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = false; first(f); UiScript.Click(f, "buttonDelete"); })
                     .On<FormMACFilter>(f => { first(f); UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = true; UiScript.Click(f, "buttonDelete"); })
                     .On<FormMacFilterDeleteConfirm>(f => UiScript.Click(f, "buttonOK")));
-                deleteAll.Run(Open(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) })));
+                deleteAll.Run(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("APが選択されていません", deleteAll.Messages[0]);
                 Assert.Empty(ProgramFixture.Device(IP).mac_filter);
             }
@@ -154,7 +154,7 @@ namespace APManager.Tests
                     .On<FormMACFilter>(f => { UiScript.Get<ComboBox>(f, "comboBoxMacFilter").SelectedIndex = 1; UiScript.Type(f, "textBoxMacFilterName", "Office,1"); UiScript.Click(f, "buttonSetMacFilterName"); })
                     .On<FormMACFilter>(f => { UiScript.Type(f, "textBoxMacFilterName", "Office"); UiScript.Click(f, "buttonSetMacFilterName"); })
                     .On<FormMacFilterNameConfirm>(f => UiScript.Click(f, "buttonOK")));
-                script.Run(Open(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("無効な文字", script.Messages[0]);
                 Assert.Equal("Office", ProgramFixture.Device(IP).MACFilters.Single(m => m.Number == 2).Name);
@@ -178,7 +178,7 @@ namespace APManager.Tests
                     })
                     .On<FormAdminLink>(f => { UiScript.Type(f, "textProxyServerPort", "8080"); UiScript.Click(f, "buttonOK"); })
                     .On<FormAdminLinkConfirm>(f => UiScript.Click(f, "buttonOK")));
-                script.Run(Open(() => new FormAdminLink(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormAdminLink(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("範囲外", script.Messages[0]);
                 AdminLinkParameter after = ProgramFixture.Device(IP).AdminLink;
@@ -204,7 +204,7 @@ namespace APManager.Tests
                     var script = new UiScript()
                         .On<FormAliveMonitoring>(f => { UiScript.Get<ComboBox>(f, "comboBoxType").SelectedIndex = 1; UiScript.Type(f, "textBoxInterval", "0"); UiScript.Click(f, "buttonOK"); })
                         .On<FormAliveMonitoring>(f => { UiScript.Type(f, "textBoxInterval", "1"); UiScript.Type(f, "textBoxConsecutive", "2"); UiScript.Click(f, "buttonOK"); });
-                    script.Run(Open(() => new FormAliveMonitoring(new[] { device })));
+                    script.Run(() => new FormAliveMonitoring(new[] { device }));
                     // FormMain.2.cs の処理のとおり、閉じた後に死活監視へ知らせる
                     monitor.NotifyUpdateAp(new[] { device });
 
@@ -242,7 +242,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonOK");
                     })
                     .On<FormEmergencyModeConfirm>(f => UiScript.Click(f, "buttonOK")));
-                script.Run(Open(() => new FormEmergecyMode(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormEmergecyMode(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("APが選択されていません", script.Messages[0]);
                 ApDevice after = ProgramFixture.Device(IP);
@@ -271,7 +271,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonOK");
                     })
                     .On<FormRebootScheduleConfirm>(f => UiScript.Click(f, "buttonOK")));
-                set.Run(Open(() => new FormRebootSchedule(new[] { ProgramFixture.Device(IP) })));
+                set.Run(() => new FormRebootSchedule(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("少なくとも1日", set.Messages[0]);
                 RebootScheduleParameter after = ProgramFixture.Device(IP).RebootSchedule;
                 Assert.Equal(ApItem.FunctionEnabled.Enabled, after.Enabled);
@@ -282,7 +282,7 @@ namespace APManager.Tests
                     .On<FormRebootSchedule>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = false; UiScript.Click(f, "buttonOK"); })
                     .On<FormRebootSchedule>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = true; UiScript.Click(f, "buttonAllDeletion"); UiScript.Click(f, "buttonOK"); })
                     .On<FormRebootScheduleConfirm>(f => UiScript.Click(f, "buttonOK")));
-                deleteAll.Run(Open(() => new FormRebootSchedule(new[] { ProgramFixture.Device(IP) })));
+                deleteAll.Run(() => new FormRebootSchedule(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("APが選択されていません", deleteAll.Messages[0]);
                 Assert.Empty(ProgramFixture.Device(IP).RebootSchedule.SucheduledItemList);
             }
@@ -296,7 +296,7 @@ namespace APManager.Tests
                 var script = Settle(new UiScript()
                     .On<FormApReboot>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = false; UiScript.Click(f, "buttonOK"); })
                     .On<FormApReboot>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = true; UiScript.Click(f, "buttonOK"); }));
-                script.Run(Open(() => new FormApReboot(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormApReboot(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("APが選択されていません", script.Messages[0]);
                 Assert.Contains(SytemexOid.OID_REBOOT + " i 1", File.ReadAllLines(ap.File));
@@ -340,7 +340,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonOK");
                     })
                     .On<FormLanSetting>(f => { UiScript.Type(f, "textBoxSubnetMask", "255.255.255.0"); UiScript.Click(f, "buttonOK"); }));
-                script.Run(Open(() => new FormLanSetting(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormLanSetting(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("サブネットマスク", script.Messages[0]);
                 string[] table = File.ReadAllLines(ap.File);
@@ -366,7 +366,7 @@ namespace APManager.Tests
                     })
                     .On<FormLanDhcpSetting>(f => { UiScript.Type(f, "textBoxDHCPLeaseTime", "24"); UiScript.Click(f, "buttonOK"); })
                     .On<FormLanDhcpSettingConfirm>(f => UiScript.Click(f, "buttonOK")));
-                script.Run(Open(() => new FormLanDhcpSetting(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormLanDhcpSetting(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("1～168", script.Messages[0]);
                 ApItem.LanDhcpProperty after = ProgramFixture.Device(IP).LanDhcp;
@@ -400,7 +400,7 @@ namespace APManager.Tests
                         UiScript.Type(f, "textBoxPreSharedKey", "privpass1");
                         UiScript.Click(f, "buttonOK");
                     }));
-                v3.Run(Open(() => new FormSNMP(new[] { device })));
+                v3.Run(() => new FormSNMP(new[] { device }));
 
                 Assert.Contains("短すぎます", v3.Messages[0]);
                 // 代役はv3だけに答える。機器はv3の設定で読み直されている
@@ -413,7 +413,7 @@ namespace APManager.Tests
 
                 var v1 = Settle(new UiScript()
                     .On<FormSNMP>(f => { UiScript.Get<ComboBox>(f, "comboBoxSNMPVersion").SelectedIndex = 0; UiScript.Click(f, "buttonOK"); }));
-                v1.Run(Open(() => new FormSNMP(new[] { device })));
+                v1.Run(() => new FormSNMP(new[] { device }));
                 Assert.Equal(SnmpVersionParameter.Version.V1, ProgramFixture.Device(IP).SnmpVersion.VersionCode);
             }
         }
@@ -427,7 +427,7 @@ namespace APManager.Tests
                 var script = Settle(new UiScript()
                     .On<FormCommunity>(f => { UiScript.Type(f, "textBoxGetCommunity", "読み取り"); UiScript.Click(f, "buttonOK"); })
                     .On<FormCommunity>(f => { UiScript.Type(f, "textBoxGetCommunity", "reader"); UiScript.Type(f, "textBoxSetCommunity", "writer"); UiScript.Click(f, "buttonOK"); }));
-                script.Run(Open(() => new FormCommunity(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormCommunity(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("無効な文字", script.Messages[0]);
                 string[] table = File.ReadAllLines(ap.File);
@@ -451,7 +451,7 @@ namespace APManager.Tests
                         UiScript.Type(f, "textBoxSysLocation", "2F east");
                         UiScript.Click(f, "buttonOK");
                     }));
-                script.Run(Open(() => new FormLocation(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormLocation(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("無効な文字", script.Messages[0]);
                 ApDevice after = ProgramFixture.Device(IP);
@@ -482,7 +482,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonOK");
                     })
                     .On<FormVLanConfirm>(f => UiScript.Click(f, "buttonOK")));
-                script.Run(Open(() => new FormVLan(new[] { ProgramFixture.Device(IP) })));
+                script.Run(() => new FormVLan(new[] { ProgramFixture.Device(IP) }));
 
                 Assert.Contains("範囲外", script.Messages[0]);
                 // 有線ポート(PD)、有線ポート(PSE)、SSIDの順
@@ -564,7 +564,7 @@ namespace APManager.Tests
                     .On<FormStationLog>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = false; UiScript.Click(f, "buttonLoad"); })
                     .On<FormStationLog>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = true; UiScript.Click(f, "buttonLoad"); SaveAs(csv); UiScript.Click(f, "buttonOK"); })
                     .On<FormStationLog>(f => UiScript.Click(f, "buttonCancel"), f => File.Exists(csv));
-                script.Run(Open(() => new FormStationLog(new[] { device })));
+                script.Run(() => new FormStationLog(new[] { device }));
 
                 Assert.Contains("APを選択してください", script.Messages[0]);
                 string[] rows = File.ReadAllLines(csv, System.Text.Encoding.GetEncoding("Shift_JIS"));
@@ -576,22 +576,6 @@ namespace APManager.Tests
             File.Delete(csv);
         }
 
-        /// <summary>
-        /// The first dialog, made on the script's thread. Mono posts every BackgroundWorker's
-        /// completion through one control made on the first UI thread of the process; as each
-        /// script runs on a thread of its own, that control is made anew on this one.
-        /// </summary>
-        static Func<Form> Open(Func<Form> open)
-        {
-            return () =>
-            {
-                new WindowsFormsSynchronizationContext();
-                var control = new Control();
-                control.CreateControl();
-                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, control);
-                return open();
-            };
-        }
 
         /// <summary>
         /// The AP menu's handler of the main window run from a host dialog: the main window is made
@@ -611,7 +595,7 @@ namespace APManager.Tests
 
         static Func<Form> MainWindow(ApDevice device)
         {
-            return Open(() =>
+            return () =>
             {
                 var main = new FormMain();
                 // 設定の後で検索を再開しない（テストはループバックの代役だけを相手にする）
@@ -621,7 +605,7 @@ namespace APManager.Tests
                 IntPtr handle = list.Handle;
                 list.Items[0].Selected = true;
                 return new Form { Tag = main };
-            });
+            };
         }
 
         /// <summary>The device, registered in the AP list (ApDictionary.xml) as the search does.</summary>
