@@ -38,7 +38,11 @@ namespace APManagerApplication
         {
             if (this.thread != null)
             {
-                // Blocks until tftp.Run returns of its own accord.
+                // 受信待ちのソケットを閉じて Run を終わらせてから待つ
+                if (this.tftp.isRunning)
+                {
+                    this.tftp.shutdown();
+                }
                 this.thread.Join();
                 this.thread = null;
             }
