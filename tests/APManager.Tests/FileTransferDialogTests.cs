@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -40,36 +39,36 @@ namespace APManager.Tests
 
         /// <summary>
         /// The program's TFTP server started as FormMain starts it. Mono lets several sockets bind UDP 69
-        /// (another session's test may hold it and take the APs' requests): wait until it is free.
+        /// (another session's test may hold it and take the APs' requests): wait until no other socket
+        /// has it, and keep others off it while the test runs, as Windows does.
         /// </summary>
         static TftpServer StartTftp()
         {
             DateTime deadline = DateTime.Now.AddMinutes(3);
-            while (!Port69Free() && DateTime.Now < deadline)
+            while (true)
             {
-                Thread.Sleep(1000);
+                while (Port69Sockets() > 0 && DateTime.Now < deadline)
+                {
+                    Thread.Sleep(1000);
+                }
+                var server = new TftpServer();
+                server.Start();
+                Thread.Sleep(300);
+                object tftp = typeof(TftpServer).GetField("tftp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+                var socket = (Socket)typeof(TFTPServer.TFTPServer).GetField("serverSock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tftp);
+                socket?.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                if (Port69Sockets() == 1 || DateTime.Now >= deadline)
+                {
+                    return server;
+                }
+                server.Stop();
             }
-            var server = new TftpServer();
-            server.Start();
-            Thread.Sleep(300);
-            return server;
         }
 
-        static bool Port69Free()
+        static int Port69Sockets()
         {
-            try
-            {
-                using (var probe = new UdpClient())
-                {
-                    probe.ExclusiveAddressUse = true;
-                    probe.Client.Bind(new IPEndPoint(IPAddress.Any, 69));
-                }
-                return true;
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
+            return File.ReadAllLines("/proc/net/udp").Skip(1)
+                .Count(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1].EndsWith(":0045"));
         }
 
         /// <summary>
