@@ -59,6 +59,8 @@ namespace TFTPServer
 
 			try {
 				serverSock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+				// One server on the port, as on Windows (Mono lets a second socket bind it and take the requests)
+				serverSock.ExclusiveAddressUse = true;
 				EndPoint ep = new IPEndPoint(IPAddress.Any, DEFAULT_PORT);
 				serverSock.Bind(ep);
 			} catch (SocketException) {

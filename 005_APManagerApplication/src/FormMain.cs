@@ -357,6 +357,8 @@ namespace APManagerApplication
                 // Trap監視機能のタスクを停止する
                 this.trapListener.Stop();
             }
+            // TFTP監視機能を停止する
+            this.tftpServer.Stop();
 
             // 2017/04/13 (5.0.1) CSV出力用
             if(csvExportCancelToken != null)

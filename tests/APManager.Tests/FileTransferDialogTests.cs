@@ -37,54 +37,13 @@ namespace APManager.Tests
             return script.On<FormApSetting>(f => UiScript.Click(f, "buttonClose"), f => UiScript.Get<Button>(f, "buttonClose").Enabled);
         }
 
-        /// <summary>
-        /// The program's TFTP server started as FormMain starts it. Mono lets several sockets bind UDP 69
-        /// (another session's test may hold it and take the APs' requests): wait until no other socket
-        /// has it, and keep others off it while the test runs, as Windows does.
-        /// </summary>
+        /// <summary>The program's TFTP server started as FormMain starts it.</summary>
         static TftpServer StartTftp()
         {
-            DateTime deadline = DateTime.Now.AddMinutes(3);
-            while (true)
-            {
-                while (Port69Sockets() > 0 && DateTime.Now < deadline)
-                {
-                    Thread.Sleep(1000);
-                }
-                var server = new TftpServer();
-                server.Start();
-                Thread.Sleep(300);
-                object tftp = typeof(TftpServer).GetField("tftp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
-                var socket = (Socket)typeof(TFTPServer.TFTPServer).GetField("serverSock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tftp);
-                socket?.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
-                if (Port69Sockets() == 1 || DateTime.Now >= deadline)
-                {
-                    return server;
-                }
-                server.Stop();
-            }
-        }
-
-        static int Port69Sockets()
-        {
-            return File.ReadAllLines("/proc/net/udp").Skip(1)
-                .Count(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1].EndsWith(":0045"));
-        }
-
-        /// <summary>
-        /// Runs the script. Mono's WindowsFormsSynchronizationContext posts to one control made on the
-        /// first UI thread of the process, and each script has a thread of its own: FormApSetting's
-        /// BackgroundWorker would report its end to a thread that is gone. Posts go to this script's thread.
-        /// </summary>
-        static void Run(UiScript script, Func<Form> open)
-        {
-            script.Run(() =>
-            {
-                var control = new Control();
-                control.CreateControl();
-                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, control);
-                return open();
-            });
+            var server = new TftpServer();
+            server.Start();
+            Thread.Sleep(300);
+            return server;
         }
 
         static string TempFile(string name, byte[] content)
@@ -122,7 +81,7 @@ namespace APManager.Tests
                         .On<FormConfig>(f => { UiScript.Type(f, "textBoxFolder", folder); UiScript.Click(f, "buttonUpload"); });
                     CloseSetting(script)
                         .On<FormConfig>(f => UiScript.Click(f, "buttonClose"));
-                    Run(script, () => new FormConfig(devices, tftp));
+                    script.Run(() => new FormConfig(devices, tftp));
 
                     Assert.Contains("ファイルを選択してください", script.Messages[0]);
                     Assert.Contains("保存先フォルダが見つかりません", script.Messages[1]);
@@ -151,7 +110,7 @@ namespace APManager.Tests
                     var script = new UiScript()
                         .On<FormFWUpdate>(f => UiScript.Click(f, "buttonOK"))
                         .On<FormFWUpdate>(f => { UiScript.Type(f, "textBoxFile", firmware); UiScript.Click(f, "buttonOK"); });
-                    Run(CloseSetting(script), () => new FormFWUpdate(new[] { ProgramFixture.Device(AP1) }, tftp));
+                    CloseSetting(script).Run(() => new FormFWUpdate(new[] { ProgramFixture.Device(AP1) }, tftp));
 
                     Assert.Contains("ファームウェアファイルを選択してください", script.Messages[0]);
                     Assert.Equal(File.ReadAllBytes(firmware), File.ReadAllBytes(ap.File + ".fw"));
@@ -185,7 +144,7 @@ namespace APManager.Tests
                         downloadNum = (int)typeof(FormApSetting).GetField("downloadNum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                         UiScript.Click(f, "buttonClose");
                     }, f => UiScript.Get<Button>(f, "buttonClose").Enabled);
-                Run(script, () => new FormFWUpdate(new[] { ProgramFixture.Device(AP1), ProgramFixture.Device(AP2) }, new TftpServer()));
+                script.Run(() => new FormFWUpdate(new[] { ProgramFixture.Device(AP1), ProgramFixture.Device(AP2) }, new TftpServer()));
 
                 Assert.Equal(1, downloadNum);
                 Assert.Equal(File.ReadAllBytes(firmware), File.ReadAllBytes(ap1.File + ".fw"));
@@ -202,7 +161,7 @@ namespace APManager.Tests
                 var script = new UiScript()
                     .On<FormFWInitialize>(f => { UiScript.Get<ComboBox>(f, "comboBoxMethod").SelectedIndex = -1; UiScript.Click(f, "buttonOK"); })
                     .On<FormFWInitialize>(f => { UiScript.Get<ComboBox>(f, "comboBoxMethod").SelectedIndex = 1; UiScript.Click(f, "buttonOK"); });
-                Run(CloseSetting(script), () => new FormFWInitialize(new[] { ProgramFixture.Device(AP1) }));
+                CloseSetting(script).Run(() => new FormFWInitialize(new[] { ProgramFixture.Device(AP1) }));
 
                 Assert.Contains("初期化方法を選択してください", script.Messages[0]);
                 Assert.Contains("初期化します", script.Messages[1]);
@@ -224,7 +183,7 @@ namespace APManager.Tests
                 CloseSetting(script).On<FormFWAutoUpdate>(f => UiScript.Click(f, "buttonCheck"));
                 CloseSetting(script).On<FormFWAutoUpdate>(f => UiScript.Click(f, "buttonUpdateNow"));
                 CloseSetting(script).On<FormFWAutoUpdate>(f => UiScript.Click(f, "buttonClose"));
-                Run(script, () => new FormFWAutoUpdate(new[] { device }));
+                script.Run(() => new FormFWAutoUpdate(new[] { device }));
 
                 Assert.Contains("自動更新の設定を選択してください", script.Messages[0]);
                 Assert.Equal(other, ProgramFixture.Device(AP1).FwAutoUpdate);
@@ -245,7 +204,7 @@ namespace APManager.Tests
                 var script = new UiScript()
                     .On<FormApExport>(f => { UiScript.Type(f, "textBoxFile", Path.Combine(Path.GetDirectoryName(file), "missing", "a.xlsx")); UiScript.Click(f, "buttonOK"); })
                     .On<FormApExport>(f => { UiScript.Type(f, "textBoxFile", file); UiScript.Click(f, "buttonOK"); });
-                Run(CloseSetting(script), () => new FormApExport(devices));
+                CloseSetting(script).Run(() => new FormApExport(devices));
 
                 Assert.Contains("保存先のフォルダが見つかりません", script.Messages[0]);
                 using (var book = new XLWorkbook(file))

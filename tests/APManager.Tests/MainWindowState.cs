@@ -115,20 +115,9 @@ namespace APManager.Tests
                     ((MailSender)Field(main, "sender")).Stop();
                     ((ApSearch)Field(main, "apSearch")).Stop(false);
                     ((TrapListener)Field(main, "trapListener"))?.Stop();
-                    // The alive monitor and the TFTP server run until the process ends.
+                    ((TftpServer)Field(main, "tftpServer")).Stop();
+                    // The alive monitor runs until the process ends.
                     ((ApAliveMonitor)Field(main, "apAliveMonitor")).Stop();
-                    var tftp = (TFTPServer.TFTPServer)Field(Field(main, "tftpServer"), "tftp");
-                    if (tftp.isRunning)
-                    {
-                        try
-                        {
-                            tftp.shutdown();
-                        }
-                        catch (NullReferenceException)
-                        {
-                            // its socket could not be bound
-                        }
-                    }
                 }
             }
         }
