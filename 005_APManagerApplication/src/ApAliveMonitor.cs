@@ -158,7 +158,7 @@ namespace APManagerApplication
                                 {
                                     // A copy is stored, so later events never change the
                                     // dictionary entry through a shared reference.
-                                    this.apAliveMonitorDict.Add(item.MonitorItem.MacAddressString, new ApAliveMonitorItem(item.MonitorItem));
+                                    this.apAliveMonitorDict.Add(item.MonitorItem.MacAddressString, new ApAliveMonitorItem(item.MonitorItem) { Enabled = item.MonitorItem.Enabled });
                                     logger.WriteLine(string.Format("  AliveMonitor ap information added IP:{0}", item.MonitorItem.IPAddressString));
                                 }
                                 else
@@ -285,8 +285,8 @@ namespace APManagerApplication
         }
 
         /// <summary>
-        /// Changes the dictionary directly, without the queue lock, from the caller's thread.
-        /// Unknown MACs are ignored.
+        /// Changes the dictionary directly, without the queue lock, from the caller's thread, and
+        /// the updates still queued for the MAC.
         /// </summary>
         public void NotifyDisableAp(string apMacAddrs)
         {
@@ -294,6 +294,7 @@ namespace APManagerApplication
             {
                 this.apAliveMonitorDict[apMacAddrs].Enabled = false;
             }
+            this.setQueuedEnabled(apMacAddrs, false);
         }
 
         public void NotifyEnableAp(string apMacAddrs)
@@ -301,6 +302,25 @@ namespace APManagerApplication
             if (this.apAliveMonitorDict.ContainsKey(apMacAddrs))
             {
                 this.apAliveMonitorDict[apMacAddrs].Enabled = true;
+            }
+            this.setQueuedEnabled(apMacAddrs, true);
+        }
+
+        /// <summary>
+        /// Applies Enabled also to updates still in the queue, so an AP disabled before the monitor
+        /// thread has added it is not added enabled.
+        /// </summary>
+        private void setQueuedEnabled(string apMacAddrs, bool enabled)
+        {
+            lock (this.apEventQueue)
+            {
+                foreach (ApAliveMonitorEvent queued in this.apEventQueue)
+                {
+                    if (queued.MonitorItem.MacAddressString == apMacAddrs)
+                    {
+                        queued.MonitorItem.Enabled = enabled;
+                    }
+                }
             }
         }
 

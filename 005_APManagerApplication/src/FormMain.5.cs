@@ -448,7 +448,11 @@ namespace APManagerApplication
                     }
                     TreeNode ssidNode = bandNode.Nodes.Add(ssidItem.Ssid);
                     ssidNode.Tag = ssidItem;
-                    // データモデルにSSIDごとの接続端末の一覧がないため、端末のノード（Tag が StationItem）は作らない
+                    // SSIDに接続している端末（StationItem.ifNumber は SsidItem.ifNumber）
+                    foreach (StationItem stationItem in apDevice.StationList.Where(x => x.ifNumber == ssidItem.ifNumber))
+                    {
+                        ssidNode.Nodes.Add(stationItem.MacAddressString).Tag = stationItem;
+                    }
                 }
             }
             this.treeViewSsidDetails.ExpandAll();
@@ -513,13 +517,15 @@ namespace APManagerApplication
             {
                 return;
             }
+            string url = "http://" + this.selectedApDevice.IPAddressString + "/";
             try
             {
-                Process.Start("http://" + this.selectedApDevice.IPAddressString + "/");
+                Process.Start(url);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "管理Web起動エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // ブラウザを起動できないときは、開けなかったURLを示す
+                MessageBox.Show(url + "\r\n" + ex.Message, "管理Web起動エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -15,8 +15,19 @@ namespace APManagerApplication
         [STAThread]
         static void Main()
         {
-            // 設定の復元（FormOptionManager が restore フォルダに置いたファイル）は再起動後に有効になるため、
-            // 設定を読む前に共通フォルダへ移す
+            ApplyRestoredFiles();
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormMain());
+        }
+
+        /// <summary>
+        /// 設定の復元（FormOptionManager が restore フォルダに置いたファイル）は再起動後に有効になるため、
+        /// 設定を読む前に共通フォルダへ移す
+        /// </summary>
+        internal static void ApplyRestoredFiles()
+        {
             string restorePath = Const.GetCommonAppPath(Const.RESTORE_DIRECTORY);
             if (Directory.Exists(restorePath))
             {
@@ -26,10 +37,6 @@ namespace APManagerApplication
                 }
                 Directory.Delete(restorePath, true);
             }
-
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormMain());
         }
     }
 }
