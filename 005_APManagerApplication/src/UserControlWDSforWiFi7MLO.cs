@@ -329,7 +329,7 @@ namespace APManagerApplication
             }
             wdsParameter.Functionality = WDSParameter.WDSFunctionalityForWiFi7List[comboFunctionality.SelectedIndex];
             // At least one of AP or STA is required unless the functionality is Disable.
-            if (!checkAP.Checked && !checkSTA.Checked && wdsParameter.Functionality == WDSParameter.WDSFunctionality.Disable)
+            if (!checkAP.Checked && !checkSTA.Checked && wdsParameter.Functionality != WDSParameter.WDSFunctionality.Disable)
             {
                 notice = "動作モードを" + "選択してください。";
                 return null;

@@ -165,6 +165,7 @@ namespace APManagerApSytemex
             { "4.12.7", "WirelessDetail2.Enable80211r" },
             { "4.12.8", "WirelessDetail2.TxPowerLevel" },
             { "4.12.9", "WirelessDetail2.AirtimeFairnesFixedAutoType" },
+            { "4.12.10", "WirelessDetail2.SharedRateMap" },
             // 無線詳細 5GHz
             { "4.15.1", "WirelessDetail5.AirtimeFairnessType" },
             { "4.15.2", "WirelessDetail5.SwitchAnthennaType" },
@@ -175,6 +176,7 @@ namespace APManagerApSytemex
             { "4.15.7", "WirelessDetail5.Enable80211r" },
             { "4.15.8", "WirelessDetail5.TxPowerLevel" },
             { "4.15.9", "WirelessDetail5.AirtimeFairnesFixedAutoType" },
+            { "4.15.10", "WirelessDetail5.SharedRateMap" },
             // 無線詳細 6GHz
             { "4.16.1", "WirelessDetail6.AirtimeFairnessType" },
             { "4.16.2", "WirelessDetail6.SwitchAnthennaType" },
@@ -185,6 +187,7 @@ namespace APManagerApSytemex
             { "4.16.7", "WirelessDetail6.Enable80211r" },
             { "4.16.8", "WirelessDetail6.TxPowerLevel" },
             { "4.16.9", "WirelessDetail6.AirtimeFairnesFixedAutoType" },
+            { "4.16.10", "WirelessDetail6.SharedRateMap" },
 
             // MACアドレスフィルタ
             { "5.1", "MacFiliterMode" },
