@@ -3,6 +3,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using APManagerApElecom;
 using APManagerApplication;
 using APManagerApSytemex;
 
@@ -22,11 +24,10 @@ namespace APManager.Tests
                 .Concat(Enum.GetNames(typeof(SettingType)).Select(n => n + "=1")));
         }
 
-        /// <summary>An ApDevice read from the stand-in AP at ip, as the AP search makes it.</summary>
+        /// <summary>An ApDevice read from the stand-in AP at ip, as the AP search makes it (found as a fixed-address AP).</summary>
         public static ApDevice Device(string ip)
         {
-            var device = new ApDevice();
-            device.IPAddressString = ip;
+            var device = new ApDevice(new ApElecomInterface().GetApBase(IPAddress.Parse(ip), "00:00:00:00:00:00", new SnmpVersionParameter()));
             ApSytemexInterface.GetInstance().UpdateApItem(ip, device, null);
             return device;
         }

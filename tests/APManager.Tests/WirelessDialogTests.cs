@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
-using APManagerApElecom;
 using APManagerApplication;
 using APManagerApSytemex;
 using Xunit;
@@ -24,42 +22,7 @@ namespace APManager.Tests
         {
             TestSetup.NewDbFolder();
             ProgramFixture.ShortWaits();
-            return Found(ip);
-        }
-
-        /// <summary>The ApDevice of the stand-in AP at ip as the AP search makes it (model included).</summary>
-        static ApDevice Found(string ip)
-        {
-            var device = new ApDevice(new ApElecomInterface().GetApBase(IPAddress.Parse(ip), "00:00:00:00:00:00", new SnmpVersionParameter()));
-            ApSytemexInterface.GetInstance().UpdateApItem(ip, device, null);
-            return device;
-        }
-
-        /// <summary>
-        /// Runs the script. Mono's WindowsFormsSynchronizationContext posts to one static control made
-        /// on the first UI thread of the process; a BackgroundWorker (FormApSetting's) started on a
-        /// later script's thread would never report its end. The control is made anew on this thread.
-        /// </summary>
-        static void Run(UiScript script, Func<Form> open)
-        {
-            try
-            {
-                script.Run(() =>
-                {
-                    FieldInfo field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-                    if (field != null)
-                    {
-                        var control = new Control();
-                        control.CreateControl();
-                        field.SetValue(null, control);
-                    }
-                    return open();
-                }, 60);
-            }
-            catch (Exception ex)
-            {
-                throw new Exception("Messages: " + string.Join(" | ", script.Messages), ex);
-            }
+            return ProgramFixture.Device(ip);
         }
 
         /// <summary>Waits for FormApSetting to finish and closes it.</summary>
@@ -107,7 +70,7 @@ namespace APManager.Tests
                             UiScript.Click(f, "buttonAPSend" + band);
                         })
                         .On<FormWiFiSettingConfirm>(f => UiScript.Click(f, "buttonOK"));
-                    Run(CloseWhenDone(script), () => new FormWiFiSettings(new[] { Setup() }));
+                    CloseWhenDone(script).Run(() => new FormWiFiSettings(new[] { Setup() }));
                     Assert.Equal(new[] { "ベースAPにチェックを入れてから実行してください。" }, script.Messages);
                 }
 
@@ -129,7 +92,7 @@ namespace APManager.Tests
             {
                 // Two models at once: the dialog refuses.
                 var mixed = new UiScript().On<FormWiFiSettings>(f => { ShowTab(f, "tabPageMaxSSID2G"); UiScript.Click(f, "buttonNumOfSsidSend2"); f.Close(); });
-                Run(mixed, () => new FormWiFiSettings(new[] { Setup(), Found(IP2) }));
+                mixed.Run(() => new FormWiFiSettings(new[] { Setup(), ProgramFixture.Device(IP2) }));
                 Assert.Equal(new[] { "選択されたAPには複数のモデルが混在しています。" }, mixed.Messages);
 
                 var script = new UiScript()
@@ -141,7 +104,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonNumOfSsidSend5");
                     })
                     .On<FormNumberOfSsidConfirm>(f => UiScript.Click(f, "buttonOK"));
-                Run(CloseWhenDone(script), () => new FormWiFiSettings(new[] { Setup() }));
+                CloseWhenDone(script).Run(() => new FormWiFiSettings(new[] { Setup() }));
 
                 Assert.Equal(3, ProgramFixture.Device(IP).WirelessProps5.MaxSSID);
             }
@@ -178,7 +141,7 @@ namespace APManager.Tests
                         grid.Rows[0].Cells[1].Value = "40";
                         UiScript.Click(f, "buttonOK");
                     });
-                Run(CloseWhenDone(script), () => new FormWirelessDetailSettings(new[] { Setup() }, null));
+                CloseWhenDone(script).Run(() => new FormWirelessDetailSettings(new[] { Setup() }, null));
 
                 Assert.Contains("ap1-24", roaming);
                 Assert.Equal(new[] { "SSID: ap1-24の占有率は0～100の範囲で入力してください。" }, script.Messages);
@@ -206,7 +169,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonOK");
                     })
                     .On<FormMLOConfirm>(f => UiScript.Click(f, "buttonOK"));
-                Run(CloseWhenDone(script), () => new FormMLO(new[] { Setup() }));
+                CloseWhenDone(script).Run(() => new FormMLO(new[] { Setup() }));
 
                 Assert.Equal(new[] { "SSIDを入力してください。" }, script.Messages);
                 MLOParameter mlo = ProgramFixture.Device(IP).MLO;
@@ -240,7 +203,7 @@ namespace APManager.Tests
                         UiScript.Type(f, "textSsid", "guest-net");
                         UiScript.Click(f, "buttonOK");
                     });
-                Run(CloseWhenDone(script), () => new FormGuestNetwork(new[] { Setup() }));
+                CloseWhenDone(script).Run(() => new FormGuestNetwork(new[] { Setup() }));
 
                 Assert.Equal(new[] { "SSIDを入力してください。" }, script.Messages);
                 ApItem.GuestNetworkProperty guest = ProgramFixture.Device(IP).GuestNetworkProps;
@@ -271,7 +234,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonSet2");
                     })
                     .On<FormWDSConfirm>(f => UiScript.Click(f, "buttonOK"));
-                Run(CloseWhenDone(plain), () => new FormWDS(new[] { Setup(IP2) }));
+                CloseWhenDone(plain).Run(() => new FormWDS(new[] { Setup(IP2) }));
                 Assert.Equal(new[] { "無効なMACアドレス: [02:00:00:00:00:zz]が入力されています。" }, plain.Messages);
 
                 var wifi7 = new UiScript()
@@ -290,7 +253,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonSet5");
                     })
                     .On<FormWDSConfirm>(f => UiScript.Click(f, "buttonOK"));
-                Run(CloseWhenDone(wifi7), () => new FormWDS(new[] { Found(IP) }));
+                CloseWhenDone(wifi7).Run(() => new FormWDS(new[] { ProgramFixture.Device(IP) }));
                 Assert.Single(wifi7.Messages);
                 Assert.StartsWith("Pre-shared", wifi7.Messages[0]);
 
@@ -308,7 +271,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonSetMlo");
                     })
                     .On<FormWDSConfirm>(f => UiScript.Click(f, "buttonOK"));
-                Run(CloseWhenDone(mlo), () => new FormWDS(new[] { Found(IP) }));
+                CloseWhenDone(mlo).Run(() => new FormWDS(new[] { ProgramFixture.Device(IP) }));
                 Assert.Equal(new[] { "動作モードを選択してください。" }, mlo.Messages);
 
                 WDSParameter wds2 = ProgramFixture.Device(IP2).WDS2;
@@ -359,7 +322,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonOK");
                     });
                 CloseWhenDone(script).On<FormMultiSsidSelect>(f => UiScript.Click(f, "buttonCancel"));
-                Run(script, () => new FormMultiSsidSelect(new[] { Setup(), Found(IP2) }));
+                script.Run(() => new FormMultiSsidSelect(new[] { Setup(), ProgramFixture.Device(IP2) }));
 
                 Assert.Equal(new[] { "APが選択されていません。APを選択してください。", "SSIDを入力してください。" }, script.Messages);
                 foreach (string ip in new[] { IP, IP2 })
