@@ -82,7 +82,7 @@ namespace APManager.Tests
                     // (the export's end is not awaited on the window: under Mono a continuation posted to the window goes to
                     // the UI thread of the first test of the process)
                     .On<FormMain>(Exit, f => File.Exists(csv) && File.ReadAllLines(csv).Length == 2);
-                script.Run(() => new FormMain());
+                script.Run(ProgramFixture.MainWindow);
 
                 string[] lines = File.ReadAllLines(csv, System.Text.Encoding.GetEncoding("Shift_JIS"));
                 Assert.Equal(new[] { "レベル,日時,種別,機器名,ログ", "\"エラー\"" }, new[] { lines[0], lines[1].Split(',')[0] });
@@ -166,7 +166,7 @@ namespace APManager.Tests
                         Assert.False(Monitored(f)[mac1].Enabled);
                         Exit(f);
                     }, f => Application.OpenForms.OfType<FormGroupEdit>().Count() == 0 && Monitored(f).ContainsKey(mac1));
-                script.Run(() => new FormMain());
+                script.Run(ProgramFixture.MainWindow);
 
                 Assert.Equal(new[] { "非表示グループは削除できません。", "グループ[tmp]を追加しました。", "グループ[2F]を追加しました。", "グループ[tmp]を削除しました。" }, script.Messages);
                 var saved = new ApGroupManager();
@@ -248,7 +248,7 @@ namespace APManager.Tests
                 .On<FormMain>(Exit, f => !Application.OpenForms.OfType<FormOptionManager>().Any());
             try
             {
-                script.Run(() => new FormMain());
+                script.Run(ProgramFixture.MainWindow);
             }
             finally
             {
@@ -322,7 +322,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonWebStartup");
                         Exit(f);
                     }, f => !Application.OpenForms.OfType<FormAboutBox>().Any());
-                script.Run(() => new FormMain());
+                script.Run(ProgramFixture.MainWindow);
 
                 Assert.Equal("https://www.portal.example/product/product_api_socket/notify/", url);
                 Assert.Equal("Sytemex AP Manager", product);
@@ -367,7 +367,7 @@ namespace APManager.Tests
                         Assert.Equal(new[] { "MACアドレス=02:00:00:00:00:51", "接続時間=-", "接続開始日時=-", "IPアドレス=192.0.2.51" }, Pane(f, "listViewSsidDetails").Take(4));
                         Exit(f);
                     }, f => ApNames(f).Length == 1);
-                script.Run(() => new FormMain());
+                script.Run(ProgramFixture.MainWindow);
             }
         }
 

@@ -104,7 +104,7 @@ namespace APManager.Tests
             FormMain main = null;
             try
             {
-                script.Run(() => main = new FormMain(), timeoutSeconds);
+                script.Run(() => main = ProgramFixture.MainWindow(), timeoutSeconds);
             }
             finally
             {

@@ -589,6 +589,7 @@ namespace APManager.Tests
                 var main = (FormMain)host.Tag;
                 seen(main);
                 typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+                ProgramFixture.StopTimers(main);
                 host.Close();
             });
         }

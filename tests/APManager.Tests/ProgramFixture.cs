@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using APManagerApElecom;
 using APManagerApplication;
 using APManagerApSytemex;
@@ -30,6 +31,26 @@ namespace APManager.Tests
             var device = new ApDevice(new ApElecomInterface().GetApBase(IPAddress.Parse(ip), "00:00:00:00:00:00", new SnmpVersionParameter()));
             ApSytemexInterface.GetInstance().UpdateApItem(ip, device, null);
             return device;
+        }
+
+        /// <summary>
+        /// The main window as Program.Main makes it. FormMain has no Dispose of its own (the program ends
+        /// when it closes), so its timers, which its constructor starts, are stopped when it closes here.
+        /// </summary>
+        public static FormMain MainWindow()
+        {
+            var main = new FormMain();
+            main.FormClosed += (s, e) => StopTimers(main);
+            return main;
+        }
+
+        /// <summary>Stops the main window's timers (interface and date checks).</summary>
+        public static void StopTimers(FormMain main)
+        {
+            foreach (string timer in new[] { "InterfaceMonitor", "DateCheckTimer" })
+            {
+                ((System.Windows.Forms.Timer)typeof(FormMain).GetField(timer, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Stop();
+            }
         }
 
         /// <summary>Starts a stand-in AP with a copy of table and returns it with its table file.</summary>
