@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using APManagerApSytemex;
 
@@ -8,21 +7,9 @@ namespace APManagerApplication
     /// <summary>
     /// MACアドレスフィルタのフィルター名変更の確認画面
     /// </summary>
-    public class FormMacFilterNameConfirm : Form
+    public class FormMacFilterNameConfirm : FormSettingConfirm
     {
-        private ApDevice[] apDeviceList;
         private string filterName;
-
-        private System.ComponentModel.IContainer components = null;
-        private Label labelAPList;
-        private ListView listViewAP;
-        private ColumnHeader columnHeader1;
-        private Label labelSettingDetail;
-        private ListView listViewValue;
-        private ColumnHeader columnHeader2;
-        private ColumnHeader columnHeader3;
-        private Button buttonOK;
-        private Button buttonCancel;
 
         /// <summary>
         /// フィルター番号は表示だけに使います。設定するフィルターは各APの CloneNumber (呼び出し元で
@@ -32,141 +19,18 @@ namespace APManagerApplication
         /// <param name="filterNumber">フィルター番号</param>
         /// <param name="filterName">フィルター名</param>
         public FormMacFilterNameConfirm(ApDevice[] apDeviceList, int filterNumber, string filterName)
+            : base(apDeviceList, "フィルター名設定確認")
         {
-            InitializeComponent();
-            this.apDeviceList = apDeviceList;
             this.filterName = filterName;
-            foreach (ApDevice ap in this.apDeviceList)
-            {
-                listViewAP.Items.Add(new ListViewItem(ap.Name + " [" + ap.IPAddressString + "]"));
-            }
-            listViewValue.Items.Add(new ListViewItem(new string[] { "フィルター", "Filter" + string.Format("{0:00}", filterNumber) }));
-            listViewValue.Items.Add(new ListViewItem(new string[] { "フィルター名", filterName }));
+            addValue("フィルター", "Filter" + string.Format("{0:00}", filterNumber));
+            addValue("フィルター名", filterName);
         }
 
-        /// <summary>
-        /// 設定画面でフィルター名を設定し、閉じた後はその結果にかかわらず OK を返します。
-        /// </summary>
-        private void buttonOK_Click(object sender, EventArgs e)
+        protected override FormApSetting CreateApSetting()
         {
-            try
-            {
-                FormApSetting form = new FormApSetting(SettingType.MACFilterName, apDeviceList);
-                form.InitMacFilterName(filterName);
-                form.ShowDialog(this);
-                form.Dispose();
-                DialogResult = DialogResult.OK;
-                Close();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "設定エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            }
-        }
-
-        private void buttonCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            labelAPList = new Label();
-            listViewAP = new ListView();
-            columnHeader1 = new ColumnHeader();
-            labelSettingDetail = new Label();
-            listViewValue = new ListView();
-            columnHeader2 = new ColumnHeader();
-            columnHeader3 = new ColumnHeader();
-            buttonOK = new Button();
-            buttonCancel = new Button();
-            SuspendLayout();
-
-            labelAPList.AutoSize = true;
-            labelAPList.Location = new Point(12, 9);
-            labelAPList.Name = "labelAPList";
-            labelAPList.TabIndex = 0;
-            labelAPList.Text = "設定対象AP";
-
-            listViewAP.Columns.AddRange(new ColumnHeader[] { columnHeader1 });
-            listViewAP.FullRowSelect = true;
-            listViewAP.HideSelection = false;
-            listViewAP.Location = new Point(12, 32);
-            listViewAP.MultiSelect = false;
-            listViewAP.Name = "listViewAP";
-            listViewAP.Size = new Size(412, 109);
-            listViewAP.TabIndex = 1;
-            listViewAP.UseCompatibleStateImageBehavior = false;
-            listViewAP.View = View.Details;
-            columnHeader1.Text = "対象AP一覧";
-            columnHeader1.Width = 361;
-
-            labelSettingDetail.AutoSize = true;
-            labelSettingDetail.Location = new Point(12, 150);
-            labelSettingDetail.Name = "labelSettingDetail";
-            labelSettingDetail.TabIndex = 2;
-            labelSettingDetail.Text = "設定内容の確認";
-
-            listViewValue.Columns.AddRange(new ColumnHeader[] { columnHeader2, columnHeader3 });
-            listViewValue.FullRowSelect = true;
-            listViewValue.HideSelection = false;
-            listViewValue.Location = new Point(12, 171);
-            listViewValue.MultiSelect = false;
-            listViewValue.Name = "listViewValue";
-            listViewValue.Size = new Size(412, 109);
-            listViewValue.TabIndex = 3;
-            listViewValue.UseCompatibleStateImageBehavior = false;
-            listViewValue.View = View.Details;
-            columnHeader2.Text = "項目";
-            columnHeader2.Width = 150;
-            columnHeader3.Text = "設定値";
-            columnHeader3.Width = 240;
-
-            buttonOK.Location = new Point(248, 292);
-            buttonOK.Name = "buttonOK";
-            buttonOK.Size = new Size(85, 26);
-            buttonOK.TabIndex = 4;
-            buttonOK.Text = "OK";
-            buttonOK.UseVisualStyleBackColor = true;
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-
-            buttonCancel.Location = new Point(339, 292);
-            buttonCancel.Name = "buttonCancel";
-            buttonCancel.Size = new Size(85, 26);
-            buttonCancel.TabIndex = 5;
-            buttonCancel.Text = "キャンセル";
-            buttonCancel.UseVisualStyleBackColor = true;
-            buttonCancel.Click += new EventHandler(buttonCancel_Click);
-
-            AutoScaleDimensions = new SizeF(96f, 96f);
-            AutoScaleMode = AutoScaleMode.Dpi;
-            ClientSize = new Size(437, 330);
-            Controls.Add(labelAPList);
-            Controls.Add(listViewAP);
-            Controls.Add(labelSettingDetail);
-            Controls.Add(listViewValue);
-            Controls.Add(buttonOK);
-            Controls.Add(buttonCancel);
-            Font = new Font("メイリオ", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
-            FormBorderStyle = FormBorderStyle.FixedSingle;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "FormMacFilterNameConfirm";
-            SizeGripStyle = SizeGripStyle.Hide;
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "フィルター名設定確認";
-            ResumeLayout(false);
-            PerformLayout();
+            FormApSetting form = new FormApSetting(SettingType.MACFilterName, apDeviceList);
+            form.InitMacFilterName(filterName);
+            return form;
         }
     }
 }
