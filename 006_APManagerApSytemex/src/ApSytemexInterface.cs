@@ -482,6 +482,11 @@ namespace APManagerApSytemex
             { "17.4", "RadiusServer[].SessionTimeout" },
             { "17.5", "RadiusServer[].ManagementPort" },
             { "17.6", "RadiusServer[].Management" },
+            // 接続端末
+            { "18", "StationList[]" },
+            { "18.1", "StationList[].ifNumber" },
+            { "18.2", "StationList[].MacAddressString" },
+            { "18.3", "StationList[].ipAddressString" },
         };
 
         public static ApSytemexInterface GetInstance()
@@ -734,7 +739,7 @@ namespace APManagerApSytemex
         }
 
         /// <summary>
-        /// APのSNMPのバージョン（v3のユーザー）を書く。成功したら以後この設定でAPと通信する
+        /// APのSNMPのバージョン（v3のユーザー）とコミュニティを書く。成功したら以後この設定でAPと通信する
         /// </summary>
         public SNMP_RESULT setSnmpVersion(IPAddress ip, ApItem ap, ApItem current)
         {
@@ -742,6 +747,8 @@ namespace APManagerApSytemex
             if (result == SNMP_RESULT.SUCCESS)
             {
                 current.SnmpVersion.Copy(ap.SnmpVersion);
+                // v1/v2cのコミュニティは、新しい設定で書く
+                result = this.setApCommunityName(ip, ap.SetCommunityName, ap.GetCommunityName, current.SnmpVersion);
             }
             return result;
         }

@@ -342,8 +342,8 @@ namespace APManager.Tests
                 var script = new UiScript()
                     .On<FormMain>(f =>
                     {
-                        // the SNMP table holds no stations (and the list does not save them): one on the 5 GHz SSID (ifNumber 2)
-                        ApListManager.GetInstance().GetDevice("00:90:fe:00:00:01").StationList.Add(new StationItem { ifNumber = 2, MacAddressString = "02:00:00:00:00:51", ipAddressString = "192.0.2.51" });
+                        // stations are read from the AP, not saved in the list: ap1.txt holds one on the 5 GHz SSID (ifNumber 2)
+                        ApSytemexInterface.GetInstance().UpdateApItem("127.0.0.20", ApListManager.GetInstance().GetDevice("00:90:fe:00:00:01"), null);
                         UiScript.Get<ListView>(f, "listViewAp").Items[0].Selected = true;
                         Assert.Equal(new[]
                         {

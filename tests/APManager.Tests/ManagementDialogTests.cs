@@ -412,9 +412,15 @@ namespace APManager.Tests
                 Assert.Equal("manager", v3Device.SnmpVersion.UserName);
 
                 var v1 = Settle(new UiScript()
-                    .On<FormSNMP>(f => { UiScript.Get<ComboBox>(f, "comboBoxSNMPVersion").SelectedIndex = 0; UiScript.Click(f, "buttonOK"); }));
+                    .On<FormSNMP>(f =>
+                    {
+                        UiScript.Get<ComboBox>(f, "comboBoxSNMPVersion").SelectedIndex = 0;
+                        UiScript.Type(f, "textBoxSetCommunity", "writer2");
+                        UiScript.Click(f, "buttonOK");
+                    }));
                 v1.Run(() => new FormSNMP(new[] { device }));
                 Assert.Equal(SnmpVersionParameter.Version.V1, ProgramFixture.Device(IP).SnmpVersion.VersionCode);
+                Assert.Contains(SytemexOid.ENTERPRISE + ".2.2 s writer2", File.ReadAllLines(ap.File));
             }
         }
 
