@@ -19,8 +19,16 @@ namespace APManager.Tests
     /// <summary>
     /// The main window's own panes and menus, each through FormMain as the program starts it.
     /// </summary>
-    public class MainWindowPaneTests
+    public class MainWindowPaneTests : IDisposable
     {
+        // the settings files there before each test are put back after it
+        readonly MainWindowState state = new MainWindowState();
+
+        public void Dispose()
+        {
+            state.Dispose();
+        }
+
         [Fact]
         public void LogPaneShowsTheChosenDayFiltersAndExportsCsv()
         {

@@ -533,6 +533,8 @@ namespace APManager.Tests
         {
             string db = TestSetup.NewDbFolder();
             string csv = Path.Combine(Path.GetTempPath(), "apm-sta-" + Guid.NewGuid().ToString("N") + ".csv");
+            // the dialog saves the CSV folder in Options.xml: put the file back afterwards
+            using (new MainWindowState())
             using (ProgramFixture.Ap(IP, "ap1.txt"))
             {
                 ApDevice device = ProgramFixture.Device(IP);

@@ -17,10 +17,32 @@ namespace APManager.Tests
     /// </summary>
     static class ProgramFixture
     {
-        /// <summary>Writes WaitTime.ini with the shortest wait (1 s) for every setting.</summary>
+        static bool waitsKept;
+
+        /// <summary>
+        /// Writes WaitTime.ini with the shortest wait (1 s) for every setting; the file there before is put
+        /// back when the tests end.
+        /// </summary>
         public static void ShortWaits()
         {
             string path = Const.GetCommonAppPath(Const.WAIT_TIME_FILE_NAME).Replace('\\', '/');
+            if (!waitsKept)
+            {
+                waitsKept = true;
+                byte[] before = File.Exists(path) ? File.ReadAllBytes(path) : null;
+                // xunit runs the tests in an application domain of their own
+                AppDomain.CurrentDomain.DomainUnload += (s, e) =>
+                {
+                    if (before != null)
+                    {
+                        File.WriteAllBytes(path, before);
+                    }
+                    else
+                    {
+                        File.Delete(path);
+                    }
+                };
+            }
             File.WriteAllLines(path, new[] { "[HEADER]", "Version=1.0", "[WaitTime]" }
                 .Concat(Enum.GetNames(typeof(SettingType)).Select(n => n + "=1")));
         }
