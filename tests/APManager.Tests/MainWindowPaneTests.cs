@@ -21,7 +21,7 @@ namespace APManager.Tests
     /// </summary>
     public class MainWindowPaneTests : IDisposable
     {
-        // the settings files there before each test are put back after it
+        // the settings files there before each test are put back after it; a failed test's window stops all it started
         readonly MainWindowState state = new MainWindowState();
 
         public void Dispose()
@@ -90,7 +90,7 @@ namespace APManager.Tests
                     // (the export's end is not awaited on the window: under Mono a continuation posted to the window goes to
                     // the UI thread of the first test of the process)
                     .On<FormMain>(Exit, f => File.Exists(csv) && File.ReadAllLines(csv).Length == 2);
-                script.Run(ProgramFixture.MainWindow);
+                state.Run(script);
 
                 string[] lines = File.ReadAllLines(csv, System.Text.Encoding.GetEncoding("Shift_JIS"));
                 Assert.Equal(new[] { "レベル,日時,種別,機器名,ログ", "\"エラー\"" }, new[] { lines[0], lines[1].Split(',')[0] });
@@ -174,7 +174,7 @@ namespace APManager.Tests
                         Assert.False(Monitored(f)[mac1].Enabled);
                         Exit(f);
                     }, f => Application.OpenForms.OfType<FormGroupEdit>().Count() == 0 && Monitored(f).ContainsKey(mac1));
-                script.Run(ProgramFixture.MainWindow);
+                state.Run(script);
 
                 Assert.Equal(new[] { "非表示グループは削除できません。", "グループ[tmp]を追加しました。", "グループ[2F]を追加しました。", "グループ[tmp]を削除しました。" }, script.Messages);
                 var saved = new ApGroupManager();
@@ -236,11 +236,9 @@ namespace APManager.Tests
                     UiScript.Type(o, "textBoxMailTo", "admin@example.jp");
                     UiScript.Click(o, "buttonOK");
                 })
-                .On<FormMain>(f =>
-                {
-                    Assert.Equal("pub2", Field<ApSytemexInterface>(f, "apSytemexIf").GetCommunityName);
-                    Field<ToolStripMenuItem>(f, "ToolStripMenuItemOptionManager").PerformClick();
-                }, f => !Application.OpenForms.OfType<FormOption>().Any())
+                // the window takes the new communities once the dialog has closed
+                .On<FormMain>(f => Field<ToolStripMenuItem>(f, "ToolStripMenuItemOptionManager").PerformClick(),
+                    f => !Application.OpenForms.OfType<FormOption>().Any() && Field<ApSytemexInterface>(f, "apSytemexIf").GetCommunityName == "pub2")
                 .On<FormOptionManager>(m =>
                 {
                     UiScript.Get<CheckBox>(m, "checkApList").Checked = true;
@@ -256,7 +254,7 @@ namespace APManager.Tests
                 .On<FormMain>(Exit, f => !Application.OpenForms.OfType<FormOptionManager>().Any());
             try
             {
-                script.Run(ProgramFixture.MainWindow);
+                state.Run(script);
             }
             finally
             {
@@ -330,7 +328,7 @@ namespace APManager.Tests
                         UiScript.Click(f, "buttonWebStartup");
                         Exit(f);
                     }, f => !Application.OpenForms.OfType<FormAboutBox>().Any());
-                script.Run(ProgramFixture.MainWindow);
+                state.Run(script);
 
                 Assert.Equal("https://www.portal.example/product/product_api_socket/notify/", url);
                 Assert.Equal("Sytemex AP Manager", product);
@@ -375,7 +373,7 @@ namespace APManager.Tests
                         Assert.Equal(new[] { "MACアドレス=02:00:00:00:00:51", "接続時間=-", "接続開始日時=-", "IPアドレス=192.0.2.51" }, Pane(f, "listViewSsidDetails").Take(4));
                         Exit(f);
                     }, f => ApNames(f).Length == 1);
-                script.Run(ProgramFixture.MainWindow);
+                state.Run(script);
             }
         }
 
