@@ -126,7 +126,7 @@ namespace APManager.Tests
 
                 var save = new UiScript()
                     .On<FormMACFilter>(f => UiScript.Click(f, "buttonSaveRef"))
-                    .On<FormMACFilter>(f => { first(f); SaveAs(csv); UiScript.Click(f, "buttonSaveRef"); })
+                    .On<FormMACFilter>(f => { first(f); UiScript.AnswerFileDialog(csv); UiScript.Click(f, "buttonSaveRef"); })
                     .On<FormMACFilter>(f => UiScript.Click(f, "buttonClose"), f => File.Exists(csv));
                 save.Run(() => new FormMACFilter(new[] { ProgramFixture.Device(IP) }));
                 Assert.Contains("一つだけ", save.Messages[0]);
@@ -570,7 +570,7 @@ namespace APManager.Tests
 
                 var script = new UiScript()
                     .On<FormStationLog>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = false; UiScript.Click(f, "buttonLoad"); })
-                    .On<FormStationLog>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = true; UiScript.Click(f, "buttonLoad"); SaveAs(csv); UiScript.Click(f, "buttonOK"); })
+                    .On<FormStationLog>(f => { UiScript.Get<ListView>(f, "listViewAP").Items[0].Checked = true; UiScript.Click(f, "buttonLoad"); UiScript.AnswerFileDialog(csv); UiScript.Click(f, "buttonOK"); })
                     .On<FormStationLog>(f => UiScript.Click(f, "buttonCancel"), f => File.Exists(csv));
                 script.Run(() => new FormStationLog(new[] { device }));
 
@@ -669,29 +669,6 @@ namespace APManager.Tests
             {
                 File.Delete(Path.Combine(bin, name));
             }
-        }
-
-        /// <summary>
-        /// Answers the next file dialog that opens on this thread with path (Mono's own dialog:
-        /// its file name box and its save button).
-        /// </summary>
-        static void SaveAs(string path)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-                if (dialog == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                object owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                Func<string, Control> field = n => (Control)typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-                field("fileNameComboBox").Text = path;
-                ((Button)field("openSaveButton")).PerformClick();
-            };
-            timer.Start();
         }
     }
 }

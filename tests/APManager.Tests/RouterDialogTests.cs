@@ -61,30 +61,6 @@ namespace APManager.Tests
             UiScript.Get<CheckBox>(form, box).Checked = true;
         }
 
-        /// <summary>
-        /// Answers the next file dialog with path, as a user who types the name and clicks 開く/保存.
-        /// Mono shows an Open/SaveFileDialog as a form of its own (CommonDialog.DialogForm); its
-        /// file name box and button are the FileDialog's private fields.
-        /// </summary>
-        static void AnswerFileDialog(string path)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
-                if (form == null)
-                {
-                    return;
-                }
-                timer.Dispose();
-                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                object dialog = form.GetType().GetField("owner", flags).GetValue(form);
-                ((Control)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void OperationModeIsSet()
         {
@@ -191,7 +167,7 @@ namespace APManager.Tests
                     {
                         Check(f, "listViewAP", 0, false);
                         File.WriteAllText(csv, "02:00:00:00:00:B1,03:00:00:00:00:B2");
-                        AnswerFileDialog(csv);
+                        UiScript.AnswerFileDialog(csv);
                         UiScript.Click(f, "buttonAddRef");
                         UiScript.Click(f, "buttonAddMacCSV");
                         File.WriteAllText(csv, "02:00:00:00:00:B1,02:00:00:00:00:B2");
@@ -205,7 +181,7 @@ namespace APManager.Tests
                     {
                         UiScript.Click(f, "buttonSaveRef");
                         Check(f, "listViewAP", 1, false);
-                        AnswerFileDialog(saved);
+                        UiScript.AnswerFileDialog(saved);
                         UiScript.Click(f, "buttonSaveRef");
                         UiScript.Click(f, "buttonClose");
                     }, Listed);

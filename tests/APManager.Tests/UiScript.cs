@@ -181,5 +181,29 @@ namespace APManager.Tests
         {
             Get<Control>(root, name).Text = text;
         }
+
+        /// <summary>
+        /// Answers the next file dialog with path, as a user who types the name and clicks 開く/保存.
+        /// Mono shows an Open/SaveFileDialog as a form of its own (CommonDialog.DialogForm); its
+        /// file name box and button are the FileDialog's private fields.
+        /// </summary>
+        public static void AnswerFileDialog(string path)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Dispose();
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object dialog = form.GetType().GetField("owner", flags).GetValue(form);
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+            };
+            timer.Start();
+        }
     }
 }
