@@ -62,7 +62,8 @@ namespace APManagerApplication
 			this.notify = notify;
 			this.isSearchOneShot = isSearchOneShot;
 			running = true;
-			thread = new Thread(new ThreadStart(this.doSearch));
+			// Mono raises Stop's interrupt only when doSearch's finally ends; the thread ends quietly on it
+			thread = new Thread(() => { try { this.doSearch(); } catch (ThreadInterruptedException) { } });
             thread.Name = "AP Search Thread";
 			thread.IsBackground = true;
 			thread.Start();

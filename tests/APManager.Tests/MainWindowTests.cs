@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -107,6 +108,54 @@ namespace APManager.Tests
                 Assert.Equal(new[] { "ap1", "正常", "00:90:fe:00:00:01", "WAB-S1167-PS", "1.2.0" }, Details(once.Single(r => r[(int)ColListViewAp.IpAddress] == "10.231.0.2")));
                 Assert.Equal(new[] { "fixed-ap", "正常", "00:90:fe:00:10:00", "WAB-S1167-PS", "1.2.0" }, Details(once.Single(r => r[(int)ColListViewAp.IpAddress] == "127.0.0.10")));
                 Assert.Equal(new[] { "ap2", "正常", "00:90:fe:00:00:11", "WAB-I1750-MS", "1.2.0" }, Details(ap2Row));
+            }
+        }
+
+        /// <summary>
+        /// The program ends when one of its threads ends on an exception, while the test host lets such a
+        /// thread end silently: the window runs in a process of its own here (Mono's C# shell).
+        /// </summary>
+        [Fact]
+        public void SearchStartedAgainWhileTheSearchGoesOnAfterAOneShotSearchLeavesTheProgramRunning()
+        {
+            using (new TestNet(1))
+            using (new RunningAp("10.231.0.2", "ap1.txt", 1))
+            {
+                string bin = Path.GetDirectoryName(typeof(MainWindowTests).Assembly.Location);
+                var start = new ProcessStartInfo("csharp", $"-r:\"{Path.Combine(bin, "APManager.Tests.dll")}\" -e APManager.Tests.MainWindowTests.SearchAgainAfterAOneShotSearch()")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                };
+                start.EnvironmentVariables["MONO_PATH"] = bin;
+                using (Process shell = Process.Start(start))
+                {
+                    string output = shell.StandardOutput.ReadToEnd();
+                    shell.WaitForExit();
+                    Assert.True(output.Trim() == "\"running\"", "exit code " + shell.ExitCode + ": " + output);
+                }
+            }
+        }
+
+        /// <summary>AP検出開始, and again once it has ended while the periodic search goes on.</summary>
+        public static string SearchAgainAfterAOneShotSearch()
+        {
+            TestSetup.NewDbFolder();
+            using (var state = new MainWindowState())
+            {
+                // the periodic search, on by default, goes on after a one-shot search
+                state.Options(new Option.Parameter { ApNetworkAddress = "10.231.0.1/28" });
+                string[][] rows = null;
+
+                var script = new UiScript()
+                    .On<FormMain>(f => Item<ToolStripButton>(f, "toolStripButtonApSearchOneShotStart").PerformClick(), f => LogMessages(f).Contains("アプリケーションを起動しました"))
+                    .On<FormMain>(f => Item<ToolStripButton>(f, "toolStripButtonApSearchOneShotStart").PerformClick(), f => LogMessages(f).Contains("AP検出を終了しました"))
+                    .On<FormMain>(f => { rows = ApRows(f); Exit(f); }, f => LogMessages(f).Count(m => m == "AP検出を終了しました") == 2);
+                state.Run(script);
+
+                Assert.Empty(script.Messages);
+                Assert.Equal(new[] { "ap1", "正常", "00:90:fe:00:00:01", "WAB-S1167-PS", "1.2.0" }, Details(rows.Single()));
+                return "running";
             }
         }
 
