@@ -164,7 +164,6 @@ namespace APManagerApSytemex
             { "4.12.6", "WirelessDetail2.Enable80211v" },
             { "4.12.7", "WirelessDetail2.Enable80211r" },
             { "4.12.8", "WirelessDetail2.TxPowerLevel" },
-            { "4.12.9", "WirelessDetail2.AirtimeFairnesFixedAutoType" },
             { "4.12.10", "WirelessDetail2.SharedRateMap" },
             // 無線詳細 5GHz
             { "4.15.1", "WirelessDetail5.AirtimeFairnessType" },
@@ -175,7 +174,6 @@ namespace APManagerApSytemex
             { "4.15.6", "WirelessDetail5.Enable80211v" },
             { "4.15.7", "WirelessDetail5.Enable80211r" },
             { "4.15.8", "WirelessDetail5.TxPowerLevel" },
-            { "4.15.9", "WirelessDetail5.AirtimeFairnesFixedAutoType" },
             { "4.15.10", "WirelessDetail5.SharedRateMap" },
             // 無線詳細 6GHz
             { "4.16.1", "WirelessDetail6.AirtimeFairnessType" },
@@ -186,7 +184,6 @@ namespace APManagerApSytemex
             { "4.16.6", "WirelessDetail6.Enable80211v" },
             { "4.16.7", "WirelessDetail6.Enable80211r" },
             { "4.16.8", "WirelessDetail6.TxPowerLevel" },
-            { "4.16.9", "WirelessDetail6.AirtimeFairnesFixedAutoType" },
             { "4.16.10", "WirelessDetail6.SharedRateMap" },
 
             // MACアドレスフィルタ
@@ -583,34 +580,39 @@ namespace APManagerApSytemex
 
         public SNMP_RESULT setWirelessProperties(IPAddress ip, ApItem ap, SsidItem.Frequency freq, SnmpVersionParameter sp, bool isStandardChannelBandWitdh)
         {
+            // 無線設定の画面が決める値だけを書く（チャンネルは自動か手動の一方、有効SSID数と送信出力は書かない）
             string path = BandField("WirelessProps", freq);
-            return this.Write(ip, sp, path, GetPath(ap, path));
-        }
-
-        public SNMP_RESULT setSsidItem(IPAddress ip, SsidItem ssid, ApItem ap, SnmpVersionParameter sp)
-        {
-            return this.setMultiSsid(ip, new List<SsidItem> { ssid }, ap, sp);
+            string band = path.Substring(path.Length - 1);
+            ApItem.WirelessProperties props = (ApItem.WirelessProperties)GetPath(ap, path);
+            string channel = (props.AutoChannel == ApItem.FunctionEnabled.ENABLED ? "ChannelAuto" : "ChannelManual") + band;
+            return this.Write(ip, sp, new[] { "WirelessEnabled", "AutoChannel", "Mode" + band, channel, "BandWidth", "Bss" }.ToDictionary(f => path + "." + f, f => GetPath(props, f)));
         }
 
         /// <summary>
-        /// SSIDを書く（APのSSIDのうちifNumberが同じものを置き換え、ないものは加える）
+        /// SSIDを一つ書く（APのSSIDのうちifNumberが同じものを置き換え、ないものは加える）
+        /// </summary>
+        public SNMP_RESULT setSsidItem(IPAddress ip, SsidItem ssid, ApItem ap, SnmpVersionParameter sp)
+        {
+            List<SsidItem> list = new List<SsidItem>(ap.SsidList);
+            int index = list.FindIndex(x => x.ifNumber == ssid.ifNumber);
+            if (index < 0)
+            {
+                list.Add(ssid);
+            }
+            else
+            {
+                list[index] = ssid;
+            }
+            return this.setMultiSsid(ip, list, ap, sp);
+        }
+
+        /// <summary>
+        /// APのSSIDをssidsにする（マルチSSID設定で決めたリスト。ないSSIDはAPから消える。
+        /// マルチSSID設定が扱わないWDSのインターフェースはAPのものを残す）
         /// </summary>
         public SNMP_RESULT setMultiSsid(IPAddress ip, List<SsidItem> ssids, ApItem ap, SnmpVersionParameter sp)
         {
-            List<SsidItem> list = new List<SsidItem>(ap.SsidList);
-            foreach (SsidItem ssid in ssids)
-            {
-                int index = list.FindIndex(x => x.ifNumber == ssid.ifNumber);
-                if (index < 0)
-                {
-                    list.Add(ssid);
-                }
-                else
-                {
-                    list[index] = ssid;
-                }
-            }
-            return this.Write(ip, sp, "SsidList", list);
+            return this.Write(ip, sp, "SsidList", ssids.Where(x => x.freq != SsidItem.Frequency.WDS).Concat(ap.SsidList.Where(x => x.freq == SsidItem.Frequency.WDS)).ToList());
         }
 
         public SNMP_RESULT setNumberOfSsid(IPAddress ip, int number, SsidItem.Frequency freq, SnmpVersionParameter sp)

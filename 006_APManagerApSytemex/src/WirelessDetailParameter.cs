@@ -17,7 +17,11 @@ namespace APManagerApSytemex
         public FunctionEnabled Enable80211v;
         public FunctionEnabled Enable80211r;
         public TxPower TxPowerLevel;
-        public AirtimeFairnessFixedAuto AirtimeFairnesFixedAutoType;
+        /// <summary>固定/自動を選ぶ機種の平等通信機能。APが持つのは AirtimeFairnessType（固定は手動）で、その見え方</summary>
+        public AirtimeFairnessFixedAuto AirtimeFairnesFixedAutoType
+        {
+            get { return Array.Find(AirtimeFairnessFixedAutoList, x => ConvertAirtimeFairness(x) == AirtimeFairnessType); }
+        }
         /// <summary>SSIDごとの占有率（%）。キーはSSIDのインターフェース番号。</summary>
         public SerializableDictionary<int, int> SharedRateMap = new SerializableDictionary<int, int>();
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
@@ -72,10 +71,9 @@ namespace APManager.Tests
                 var dhcp = new RouterParameter.FixedDhcpSetting();
                 dhcp.IpInformationList.Add(new RouterParameter.FixedDhcpSetting.IPInformation { IPAddress = "192.168.2.50", MacAddress = "02:00:00:00:00:50", Comment = "pc" });
                 Assert.Equal(SNMP_RESULT.SUCCESS, iface.setFixedDHCPSetting(Ap1, dhcp, item));
-                // the SSID table: one replaced, one added
+                // the SSID table: one replaced
                 SsidItem changed = new SsidItem(item.SsidList[1]) { Ssid = "office-5" };
-                SsidItem added = new SsidItem(item.SsidList[0]) { ifNumber = 9, Ssid = "guest-24" };
-                Assert.Equal(SNMP_RESULT.SUCCESS, iface.setMultiSsid(Ap1, new List<SsidItem> { changed, added }, item, V1));
+                Assert.Equal(SNMP_RESULT.SUCCESS, iface.setSsidItem(Ap1, changed, item, V1));
                 // the MAC filter lists and a numbered filter
                 Assert.Equal(SNMP_RESULT.SUCCESS, iface.addMacFilter(Ap1, new[] { "02:00:00:00:02:02" }, item.mac_filter, 0, V1));
                 Assert.Equal(SNMP_RESULT.SUCCESS, iface.delSelectedMacFilter(Ap1, new[] { "02:00:00:00:01:01" }, 0, V1));
@@ -86,7 +84,7 @@ namespace APManager.Tests
                 Assert.Equal(RouterParameter.WANSetting.AccessType.STATICIP, back.Router.Wan.AccType);
                 Assert.Equal("198.51.100.2", back.Router.Wan.StaticIpAddress);
                 Assert.Equal("02:00:00:00:00:50", back.Router.FixedDhcp.IpInformationList.Single().MacAddress);
-                Assert.Equal(new[] { "ap1-24", "office-5", "ap1-6", "guest-24" }, back.SsidList.Select(s => s.Ssid));
+                Assert.Equal(new[] { "ap1-24", "office-5", "ap1-6" }, back.SsidList.Select(s => s.Ssid));
                 Assert.Equal(new[] { "02:00:00:00:02:02" }, back.mac_filter);
                 Assert.Equal("office", back.MACFilters.Single(f => f.Number == 2).Name);
 

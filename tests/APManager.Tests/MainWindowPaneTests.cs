@@ -348,7 +348,7 @@ namespace APManager.Tests
                 var script = new UiScript()
                     .On<FormMain>(f =>
                     {
-                        // stations are read from the AP, not saved in the list: ap1.txt holds one on the 5 GHz SSID (ifNumber 2)
+                        // stations are read from the AP, not saved in the list: ap1.txt holds one on the 5 GHz SSID (ifNumber 3)
                         ApSytemexInterface.GetInstance().UpdateApItem("127.0.0.20", ApListManager.GetInstance().GetDevice("00:90:fe:00:00:01"), null);
                         UiScript.Get<ListView>(f, "listViewAp").Items[0].Selected = true;
                         Assert.Equal(new[]

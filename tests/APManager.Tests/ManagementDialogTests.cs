@@ -250,6 +250,15 @@ namespace APManager.Tests
                 Assert.Equal(ApItem.AvailablePortType.ManualMode, after.EmergencyAvailablePort.PortType);
                 Assert.False(after.EmergencyAvailablePort.PortMap[ApItem.available_port_array[0].port]);
                 Assert.True(after.EmergencyAvailablePort.PortMap[ApItem.available_port_array[1].port]);
+                // opened again, the dialog shows the AP's port restriction
+                object[] shown = null;
+                new UiScript().On<FormEmergecyMode>(f =>
+                {
+                    CheckedListBox ports = UiScript.Get<CheckedListBox>(f, "checkedListBoxPort");
+                    shown = new object[] { UiScript.Get<ComboBox>(f, "comboBoxAvailablePort").SelectedIndex, ports.GetItemChecked(0), ports.GetItemChecked(1) };
+                    f.Close();
+                }).Run(() => new FormEmergecyMode(new[] { after }));
+                Assert.Equal(new object[] { 1, false, true }, shown);
             }
         }
 
@@ -483,7 +492,7 @@ namespace APManager.Tests
                         UiScript.Get<ComboBox>(f, "comboVLanModePSE").SelectedIndex = 1;
                         foreach (DataGridViewRow row in UiScript.Get<DataGridView>(f, "gridView").Rows)
                         {
-                            row.Cells[2].Value = "20";
+                            row.Cells[2].Value = (20 + row.Index).ToString();
                         }
                         UiScript.Click(f, "buttonOK");
                     })
@@ -495,7 +504,12 @@ namespace APManager.Tests
                 ApItem.VLanProperty after = ProgramFixture.Device(IP).VLanProps;
                 Assert.Equal(10, after.ManagementId);
                 Assert.Equal(new[] { 0, 1, 0, 0, 0 }, after.IfList.Select(i => i.Mode));
-                Assert.Equal(new[] { 10, 20, 20, 20 }, after.IfList.Where(i => i.Mode == 0).Select(i => i.Id));
+                Assert.Equal(new[] { 10, 20, 21, 22 }, after.IfList.Where(i => i.Mode == 0).Select(i => i.Id));
+                // opened again, the dialog shows the SSIDs' IDs
+                string[] shown = null;
+                new UiScript().On<FormVLan>(f => { shown = UiScript.Get<DataGridView>(f, "gridView").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray(); f.Close(); })
+                    .Run(() => new FormVLan(new[] { ProgramFixture.Device(IP) }));
+                Assert.Equal(new[] { "20", "21", "22" }, shown);
             }
         }
 
@@ -549,7 +563,7 @@ namespace APManager.Tests
                         foreach (string line in new[]
                         {
                             "<134>ap: [00:90:FE:00:00:01 x] Wireless 2.4G (SSID1) STA(02:AA:00:00:00:01) associated",
-                            "<134>ap: [00:90:FE:00:00:01 x] Wireless 5G (SSID2) STA(02:AA:00:00:00:02) associated",
+                            "<134>ap: [00:90:FE:00:00:01 x] Wireless 5G (SSID1) STA(02:AA:00:00:00:02) associated",
                             "<134>ap: [00:90:FE:00:00:01 x] Wireless 2.4G (SSID1) STA(02:AA:00:00:00:01) disassociated",
                             "<134>ap: [00:90:FE:00:00:99 x] Wireless 2.4G (SSID1) STA(02:AA:00:00:00:03) associated",
                         })

@@ -81,6 +81,8 @@ namespace APManager.Tests
                 Assert.Equal(channels[1], device.WirelessProps5.ChannelManual5);
                 Assert.Equal(ApItem.FunctionEnabled.DISABLED, device.WirelessProps6.AutoChannel);
                 Assert.Equal(channels[2], device.WirelessProps6.ChannelManual6);
+                // what the dialog does not set, the number of SSIDs and the transmit power, stays as it was
+                Assert.All(new[] { device.WirelessProps2, device.WirelessProps5, device.WirelessProps6 }, p => Assert.Equal(new object[] { 1, "100" }, new object[] { p.MaxSSID, p.TxPower }));
             }
         }
 
@@ -148,7 +150,24 @@ namespace APManager.Tests
                 WirelessDetailParameter set = ProgramFixture.Device(IP).WirelessDetail2;
                 Assert.Equal(WirelessDetailParameter.AirtimeFairness.Manual, set.AirtimeFairnessType);
                 Assert.Equal(WirelessDetailParameter.TxPower.Percent50, set.TxPowerLevel);
-                Assert.Equal(40, set.GetSharedRate(1));
+                Assert.Equal(40, set.GetSharedRate(4));
+            }
+        }
+
+        [Fact]
+        public void FixedFairnessReadsBackAsFixed()
+        {
+            using (ProgramFixture.Ap(IP, "ap1.txt"))
+            {
+                // ap1 is a model whose fairness is fixed or auto (10.31)
+                var script = new UiScript().On<FormWirelessDetailSettings>(f =>
+                {
+                    UiScript.Get<ComboBox>(UiScript.Get<Control>(f, "userControlWirelessDetail2"), "cbFairnessAuto").SelectedIndex = 1;
+                    UiScript.Click(f, "buttonSet2");
+                });
+                CloseWhenDone(script).Run(() => new FormWirelessDetailSettings(new[] { Setup() }, null));
+
+                Assert.Equal(WirelessDetailParameter.AirtimeFairnessFixedAuto.Fixed, ProgramFixture.Device(IP).WirelessDetail2.AirtimeFairnesFixedAutoType);
             }
         }
 
@@ -283,6 +302,43 @@ namespace APManager.Tests
                 Assert.Equal("wds-key-5g", device.WDS5.PresharedKey);
                 Assert.Equal(WDSParameter.WDSFunctionality.Enable, device.WDSMLO.Functionality);
                 Assert.Equal("02:00:00:00:00:cc", device.WDSMLO.MACAddressMap[2], ignoreCase: true);
+            }
+        }
+
+        [Fact]
+        public void MultiSsidLeavesEveryApWithTheListAsEdited()
+        {
+            using (ProgramFixture.Ap(IP, "ap1.txt"))
+            using (ProgramFixture.Ap(IP2, "ap2.txt"))
+            {
+                // ap2, the base AP, with a second 5 GHz SSID
+                ApDevice ap2 = Setup(IP2);
+                ApSytemexInterface.GetInstance().setSsidItem(IPAddress.Parse(IP2), new SsidItem(ap2.SsidList[1]) { ifNumber = 5, index = 2, Ssid = "ap2-5b" }, ap2, ap2.SnmpVersion);
+                var script = new UiScript()
+                    .On<FormMultiSsidSelect>(f =>
+                    {
+                        ListView list = UiScript.Get<ListView>(f, "listViewAP");
+                        list.Items[1].Checked = false;
+                        list.Items[0].Checked = true;
+                        UiScript.Click(f, "buttonOK");
+                    })
+                    .On<FormMultiSsidSetting>(f =>
+                    {
+                        TreeView tree = UiScript.Get<TreeView>(f, "treeSsidList");
+                        tree.SelectedNode = tree.Nodes[1].Nodes[1];
+                        UiScript.Click(f, "buttonDelete");
+                        tree.SelectedNode = tree.Nodes[2].Nodes[0];
+                        UiScript.Click(f, "buttonEdit");
+                        UiScript.Click(f, "buttonAction");
+                    })
+                    .On<FormMultiSsidDetailSetting>(f => { UiScript.Type(f, "textBoxSsid", "renamed-24"); UiScript.Click(f, "buttonOK"); });
+                CloseWhenDone(script).On<FormMultiSsidSelect>(f => UiScript.Click(f, "buttonCancel"));
+                script.Run(() => new FormMultiSsidSelect(new[] { ProgramFixture.Device(IP2), ProgramFixture.Device(IP) }));
+
+                foreach (string ip in new[] { IP2, IP })
+                {
+                    Assert.Equal(new[] { "ap2-5", "renamed-24", "ap2-6" }, ProgramFixture.Device(ip).SsidList.Select(s => s.Ssid));
+                }
             }
         }
 
