@@ -543,7 +543,7 @@ namespace APManagerDatabase
                             comm.CommandText = 
                                 "SELECT * FROM LOG WHERE Message LIKE '%associated%' AND Message LIKE '%Wireless%'" +
                                 " AND EventDate >= @day" +
-                                " AND MacAddress = @mac ORDER by EventDate DESC";
+                                " AND MacAddress = @mac COLLATE NOCASE ORDER by EventDate DESC";
                         }
                         else
                         {
@@ -551,7 +551,7 @@ namespace APManagerDatabase
                             comm.CommandText =
                                 "SELECT * FROM LOG WHERE Message LIKE '%associated%' AND Message LIKE '%Wireless%'" +
                                 " AND EventDate <= @day" +
-                                " AND MacAddress = @mac ORDER by EventDate DESC";
+                                " AND MacAddress = @mac COLLATE NOCASE ORDER by EventDate DESC";
                         }
                         comm.Parameters.AddWithValue("@day", day.ToString("yyyy-MM-dd HH:mm:ss"));
                         comm.Parameters.AddWithValue("@mac", macAddress ?? string.Empty);
@@ -631,7 +631,7 @@ namespace APManagerDatabase
                     using (SQLiteCommand comm = conn.CreateCommand())
                     {
                         // ログレコードを取得するクエリを作る
-                        comm.CommandText = "SELECT * FROM LOG WHERE Message LIKE '%associated%' AND MacAddress = @mac ORDER by EventDate DESC";
+                        comm.CommandText = "SELECT * FROM LOG WHERE Message LIKE '%associated%' AND MacAddress = @mac COLLATE NOCASE ORDER by EventDate DESC";
                         comm.Parameters.AddWithValue("@mac", macAddress ?? string.Empty);
 
                         // クエリを実行する
@@ -1030,7 +1030,7 @@ namespace APManagerDatabase
                     using (SQLiteCommand comm = conn.CreateCommand())
                     {
                         // ログレコードを取得するクエリを作る
-                        comm.CommandText = "SELECT MAX(_id) FROM LOG";
+                        comm.CommandText = "SELECT IFNULL(MAX(_id), 0) FROM LOG";
 
                         // クエリを実行する
                         using (SQLiteDataReader reader = comm.ExecuteReader())

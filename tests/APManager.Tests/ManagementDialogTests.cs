@@ -559,11 +559,11 @@ namespace APManager.Tests
                     Thread.Sleep(500);
                     using (var udp = new System.Net.Sockets.UdpClient())
                     {
-                        // APが送る接続・切断の行（他のAPの行は出ない）
+                        // APが送る接続・切断の行（MACの大文字・小文字は問わない。他のAPの行は出ない）
                         foreach (string line in new[]
                         {
                             "<134>ap: [00:90:FE:00:00:01 x] Wireless 2.4G (SSID1) STA(02:AA:00:00:00:01) associated",
-                            "<134>ap: [00:90:FE:00:00:01 x] Wireless 5G (SSID1) STA(02:AA:00:00:00:02) associated",
+                            "<134>ap: [00:90:fe:00:00:01 x] Wireless 5G (SSID1) STA(02:AA:00:00:00:02) associated",
                             "<134>ap: [00:90:FE:00:00:01 x] Wireless 2.4G (SSID1) STA(02:AA:00:00:00:01) disassociated",
                             "<134>ap: [00:90:FE:00:00:99 x] Wireless 2.4G (SSID1) STA(02:AA:00:00:00:03) associated",
                         })
