@@ -292,11 +292,13 @@ namespace TFTPServer
 			Socket sock = comm.sock;
 
 			try {
-				this.recvBytes = sock.EndReceiveFrom(ar, ref(remoteEndPoint));
-				if (this.recvBytes > 0) {
+				EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+				int received = sock.EndReceiveFrom(ar, ref(from));
+				if (received > 0 && from.Equals(this.remoteEndPoint)) {
+					this.recvBytes = received;
 					this.receiveDone.Set();
 				} else {
-					sock.BeginReceiveFrom(this.recvBuffer, 0, this.recvBuffer.Length, SocketFlags.None, ref(remoteEndPoint), new AsyncCallback(asyncReceiveCallback), comm);
+					sock.BeginReceiveFrom(this.recvBuffer, 0, this.recvBuffer.Length, SocketFlags.None, ref(from), new AsyncCallback(asyncReceiveCallback), comm);
 				}
 			} catch (ObjectDisposedException) {
 			} catch (SocketException) {
@@ -336,10 +338,15 @@ namespace TFTPServer
 						return;
 					}
 
+					// ignore packets too short to carry a block number
+					if (this.recvBytes < 4) {
+						continue;
+					}
 					// check block no
 					int blockno = fetchBlockNumber(this.recvBuffer);
 					if (blockno < this.blockNumber + 1) {
-						// Duplicate packet - ignore
+						// Duplicate packet - acknowledge again
+						this.sendAckPacket();
 						continue;
 					} else if (blockno > this.blockNumber + 1) {
 						this.server.callMessageEventHandler(TFTP_STATUS.TFTP_ERROR_NODATA);
