@@ -656,6 +656,7 @@ namespace APManagerApplication
                     if (bgWorkerSetting.CancellationPending)
                     {
                         updateApListViewStatus(apCompleteIndex, ApSettingStatusType.None);
+                        Task.WaitAll(taskList.ToArray());
                         e.Cancel = true;
                         break;
                     }
@@ -818,6 +819,10 @@ namespace APManagerApplication
                             {
                                 s = SNMP_RESULT.FAILURE;
                             }
+                            else
+                            {
+                                s = SNMP_RESULT.SUCCESS;
+                            }
                         }
 
                         tftpServer.SetFileName(null, null);
@@ -860,6 +865,10 @@ namespace APManagerApplication
                             if (apSytemexInterface.setSnmpString(ip, SytemexOid.OID_CONFIG_UPLOAD_IP_PASSWORD, passwordWithIpAddress, currentApDevice.SnmpVersion) == null)
                             {
                                 s = SNMP_RESULT.FAILURE;
+                            }
+                            else
+                            {
+                                s = SNMP_RESULT.SUCCESS;
                             }
                         }
                         // 20160409 変更 終了
@@ -1203,7 +1212,10 @@ namespace APManagerApplication
                 this.buttonStop.Enabled = false;
 
                 // エラー時は進行中のIPだけ表示状態
-                this.updateApListViewStatus(apCompleteIndex, ApSettingStatusType.Error);
+                if (apCompleteIndex < apDevices.Length)
+                {
+                    this.updateApListViewStatus(apCompleteIndex, ApSettingStatusType.Error);
+                }
 
                 // 再起動対象のインデックスを0でリセット
                 this.apCompleteIndex = 0;
