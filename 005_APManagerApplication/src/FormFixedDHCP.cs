@@ -23,7 +23,7 @@ namespace APManagerApplication
             {
                 ListViewItem lvi = new ListViewItem(ap.Name);
                 lvi.SubItems.Add(ap.IPAddressString);
-                lvi.Checked = true;
+                lvi.Checked = false;
                 this.listViewAP.Items.Add(lvi);
             }
 
@@ -258,6 +258,7 @@ namespace APManagerApplication
             // Switching APs drops any entries not yet sent through OK.
             listViewFixedDHCP.Items.Clear();
             int i = listViewAP.SelectedIndices[listViewAP.SelectedIndices.Count - 1];
+            listViewAP.Items[i].Checked = true;
             create_List(apDeviceList[i]);
         }
 

@@ -241,16 +241,23 @@ namespace APManager.Tests
         {
             using (Router())
             {
+                // the router is the later of two APs: what is set goes to the AP selected
                 var set = new UiScript()
                     .On<FormFixedDHCP>(f =>
                     {
+                        UiScript.Get<ListView>(f, "listViewAP").Items[1].Selected = true;
                         Check(f, "checkBoxFixedDHCPEnable");
                         Enter(f, "buttonAdd", "textBoxIP", "192.168.2.120", "textBoxMac", "01:00:00:00:00:C1", "textBoxComment", "pc1");
                         Enter(f, "buttonAdd", "textBoxMac", "02:00:00:00:00:C1");
                         UiScript.Click(f, "buttonOK");
                     })
                     .On<FormFixedDHCPConfirm>(f => UiScript.Click(f, "buttonOK"));
-                RouterParameter.FixedDhcpSetting fixedDhcp = Run(Done(set), aps => new FormFixedDHCP(aps)).Router.FixedDhcp;
+                RouterParameter.FixedDhcpSetting fixedDhcp = Run(Done(set), aps =>
+                {
+                    ApDevice other = aps[0].Clone();
+                    other.IPAddressString = "127.0.0.41";
+                    return new FormFixedDHCP(new[] { other, aps[0] });
+                }).Router.FixedDhcp;
 
                 Assert.Equal("無効なMACアドレス: [01:00:00:00:00:C1]です。\n最初のバイトは偶数でなければなりません。", set.Messages.Single());
                 Assert.Equal(ApItem.FunctionEnabled.Enable, fixedDhcp.Enabled);
