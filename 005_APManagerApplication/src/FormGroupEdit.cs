@@ -133,7 +133,7 @@ namespace APManagerApplication
                 MessageBox.Show("グループ[" + comboGroup.Text + "]を削除しました。", "グループ削除", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // The index is read before Reload, while the combo still lists the deleted group,
                 // so it matches that group's position in the list last loaded from the manager.
-                option.DeleteFile(comboGroup.SelectedIndex);
+                option.DeleteFile(comboGroup.Items.IndexOf(comboGroup.Text));
                 Option.ReloadFile();
             }
             else
@@ -193,7 +193,7 @@ namespace APManagerApplication
                     string item = (string)listSelectAp.SelectedItems[i];
                     listSelectedAp.Items.Add(item);
                     selectItems.Add(item);
-                    this.manager.AddAp(comboGroup.Text, GetMacAddress(item));        //list追加時に同時に追加
+                    this.manager.AddAp(labelSelectedGroup.Text, GetMacAddress(item));        //list追加時に同時に追加
                 }
 
                 // 選択アイテムを削除
@@ -217,7 +217,7 @@ namespace APManagerApplication
                     string item = (string)listSelectedAp.SelectedItems[i];
                     listSelectAp.Items.Add(item);
                     selectItems.Add(item);
-                    this.manager.DelAp(comboGroup.Text, GetMacAddress(item));    //list削除時に同時に削除
+                    this.manager.DelAp(labelSelectedGroup.Text, GetMacAddress(item));    //list削除時に同時に削除
                 }
 
                 // 選択アイテムを削除
