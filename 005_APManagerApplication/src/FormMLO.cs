@@ -981,7 +981,7 @@ namespace APManagerApplication
 
         /// <summary>
         /// Rebuilds the auth list for the chosen interface. The list falls back to wifi2_4_5 when
-        /// reading the selection raises InvalidOperationException.
+        /// the selection cannot be read as an interface value.
         /// </summary>
         private void selectedInterface()
         {
@@ -991,6 +991,14 @@ namespace APManagerApplication
                 selectedInterfaceType = (MLOParameter.MLOInterface)this.comboInterface.SelectedValue;
             }
             catch (InvalidOperationException)
+            {
+                selectedInterfaceType = MLOParameter.MLOInterface.wifi2_4_5;
+            }
+            catch (InvalidCastException)
+            {
+                selectedInterfaceType = MLOParameter.MLOInterface.wifi2_4_5;
+            }
+            catch (NullReferenceException)
             {
                 selectedInterfaceType = MLOParameter.MLOInterface.wifi2_4_5;
             }
