@@ -287,7 +287,10 @@ namespace APManagerApplication
                 string[] interfaceItemList = this.apNetwork.InitializeNetworkAddress();
                 this.toolStripCmbNwSelect.Items.AddRange(interfaceItemList);
                 // 1番目に存在する機器を選択するようにしておく
-                toolStripCmbNwSelect.SelectedIndex = 0;
+                if (interfaceItemList.Length != 0)
+                {
+                    toolStripCmbNwSelect.SelectedIndex = 0;
+                }
                 // コンピュータ毎の最新のログをインポートしていく
                 logger.StartImportLatestLog(true, this);
                 // AP検出機能の初期化
@@ -478,7 +481,7 @@ namespace APManagerApplication
             if (now.Day != this.beforeOneMinuteDate.Day)
             {
                 // 日付がログフィルタの初期値とともに変更される場合、自動更新を行う
-                if (this.dateTimePicker.Value.Day == this.beforeOneMinuteDate.Day)
+                if (this.dateTimePicker.Value.Date == this.beforeOneMinuteDate)
                 {
                     this.buttonLogLatest_Click(this, null); // 「最新」ボタン
                 }
