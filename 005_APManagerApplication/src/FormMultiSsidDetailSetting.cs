@@ -893,7 +893,7 @@ namespace APManagerApplication
                 this.comboBoxMacFilter.ValueMember = "id";
                 // macAddressFilter is 1-based and the list index is 0-based. A value of 3 selects
                 // index 2 ("Filter03"). A value of 0 or less selects the first entry.
-                this.comboBoxMacFilter.SelectedIndex = (this.ssidItemTarget.macAddressFilter > 0) ? (this.ssidItemTarget.macAddressFilter - 1) : 0;
+                this.comboBoxMacFilter.SelectedIndex = (this.ssidItemTarget.macAddressFilter > 0) ? (Math.Min(this.ssidItemTarget.macAddressFilter, maxNumber) - 1) : 0;
                 this.comboBoxMacFilter.Enabled = (additional == SsidItem.AdditionalAuth.MAC_Filter_Only) || (additional == SsidItem.AdditionalAuth.MAC_Filter_Only_EAP) || (additional == SsidItem.AdditionalAuth.MAC_Filter_RADIUS);
             }
             else
