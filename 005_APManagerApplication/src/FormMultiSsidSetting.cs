@@ -29,7 +29,7 @@ namespace APManagerApplication
         private bool IsSSIDLoadBalancingSupport { get { return apList.Find(x => !x.IsSSIDLoadBalancingSupport) == null; } }
         private bool IsSeparatorEditSupport { get { return apList.Find(x => !x.IsSeparatorEditSupport) == null; } }
         private bool IsMACFilterAllowDenyMode { get { return apList.Find(x => !x.IsMACFilterAllowDenyMode) == null; } }
-        private bool IsMacFilterSupport { get { return apList.Find(x => x.MacFiliterMode != ApItem.MACFilterModeType.NotWork) == null; } }
+        private bool IsMacFilterSupport { get { return apList.Find(x => x.MacFiliterMode == ApItem.MACFilterModeType.NotWork) == null; } }
 
         /// <summary>
         /// Position of the last tree selection. parent_index follows the band order in
