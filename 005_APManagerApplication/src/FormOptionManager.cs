@@ -82,11 +82,11 @@ namespace APManagerApplication
 
                     using (var archive = ZipFile.Open(dlg.FileName, ZipArchiveMode.Create))
                     {
-                        if (this.checkApList.Checked)
+                        if (this.checkApList.Checked && File.Exists(apFilePath))
                         {
                             archive.CreateEntryFromFile(apFilePath, "ApDictionary.xml", CompressionLevel.Optimal);
                         }
-                        if (this.checkGroup.Checked)
+                        if (this.checkGroup.Checked && File.Exists(groupFilePath))
                         {
                             archive.CreateEntryFromFile(groupFilePath, "ApGroup.xml", CompressionLevel.Optimal);
                         }
@@ -97,11 +97,14 @@ namespace APManagerApplication
                             i = 0;
                             foreach (String optionFilePath in optionFilePathList)
                             {
-                                archive.CreateEntryFromFile(optionFilePath, optionFileNameList[i], CompressionLevel.Optimal);
+                                if (File.Exists(optionFilePath))
+                                {
+                                    archive.CreateEntryFromFile(optionFilePath, optionFileNameList[i], CompressionLevel.Optimal);
+                                }
                                 i++;
                             }
                         }
-                        // Unlike the other entries, this one is skipped when its file does not
+                        // Like the other entries, this one is skipped when its file does not
                         // exist.
                         if (this.checkStaticAp.Checked && File.Exists(staticApFilePath))
                         {
