@@ -205,7 +205,7 @@ namespace APManagerApplication {
                     DBLogList.AddRange(SQLiteIF.SelectAssociateLog(DBParameter.ConnectionString, mac, endTime, true));
                 }
                 else {
-                    if (endTime.Day == this.dateTimePickerEnd.Value.Day) {
+                    if (endTime.Date == this.dateTimePickerEnd.Value.Date) {
                         DBLogList.AddRange(SQLiteIF.SelectAssociateLog(DBParameter.ConnectionString, mac, endTime, false));
                     }
                     else {
