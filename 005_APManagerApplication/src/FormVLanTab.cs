@@ -367,6 +367,13 @@ namespace APManagerApplication
 
             ApDevice[] selectedAp = new ApDevice[selectedItemCount];
 
+            if (listViewAP.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ベースAPが選択されていません。APを選択してください。", "設定対象AP選択エラー");
+                listViewAP.Select();
+                return;
+            }
+
             // 選択中の項目がベースAP
             int sortedListBaseIndex = listViewAP.SelectedItems[0].Index;
 
