@@ -495,7 +495,7 @@ namespace APManagerApplication
             {
                 // When this changes the selection, the type handler runs and resets MTU to its
                 // default for that type, clears the fields that type disables, and resets the DNS
-                // radios. That overrides what was loaded above. The DNS, MAC, switch and IPv6
+                // radios. That overrides what was loaded above. The MTU, DNS, MAC, switch and IPv6
                 // values are loaded after this line, so they survive.
                 comboBoxWANType.SelectedValue = device.Router.Wan.AccType;
             }
@@ -514,6 +514,8 @@ namespace APManagerApplication
                     comboBoxWANType.SelectedValue = device.Router.Wan.AccType;
                 }
             }
+
+            textBoxMTUSize.Text = device.Router.Wan.MTUSize.ToString();
 
             // Static IP always shows manual DNS, matching the handler that locks the radios to
             // manual for that type.

@@ -123,6 +123,28 @@ namespace APManager.Tests
         }
 
         [Fact]
+        public void WanShowsTheRoutersMtuForItsAccessType()
+        {
+            using (Router())
+            {
+                var script = new UiScript()
+                    .On<FormWAN>(f => UiScript.Click(f, "buttonOK"))
+                    .On<FormWANConfirm>(f => UiScript.Click(f, "buttonOK"));
+                ApDevice router = Run(Done(script), aps =>
+                {
+                    RouterParameter.WANSetting wan = aps[0].Router.Wan;
+                    wan.AccType = RouterParameter.WANSetting.AccessType.PPPoE;
+                    wan.PPPoEUserName = wan.PPPoEPassword = "user1";
+                    wan.MTUSize = 1400;
+                    return new FormWAN(aps);
+                });
+
+                Assert.Equal(RouterParameter.WANSetting.AccessType.PPPoE, router.Router.Wan.AccType);
+                Assert.Equal(1400, router.Router.Wan.MTUSize);
+            }
+        }
+
+        [Fact]
         public void LanIsSet()
         {
             using (Router())
