@@ -102,7 +102,8 @@ namespace APManagerApplication
                 item.Width = -2;
             // Selecting the first row raises SelectedIndexChanged, which fills listViewMAC for
             // that AP.
-            listViewAP.Items[0].Selected = true;
+            if (listViewAP.Items.Count > 0)
+                listViewAP.Items[0].Selected = true;
         }
         #endregion
 
