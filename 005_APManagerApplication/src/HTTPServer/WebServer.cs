@@ -33,6 +33,7 @@ namespace HTTPServer
         }
 
         private Certificate _certificate;
+        private bool _bindingAdded;
         private string _ipAddress;
         private string _fileName;
         private byte[] _binary;
@@ -102,6 +103,7 @@ namespace HTTPServer
                 if (_certificate != null)
                 {
                     _certificate.Add("0.0.0.0", _port);
+                    _bindingAdded = true;
                 }
             }
             catch (Exception e)
@@ -123,8 +125,9 @@ namespace HTTPServer
                     _listener.Stop();
                 }
 
-                if (_certificate != null)
+                if (_certificate != null && _bindingAdded)
                 {
+                    _bindingAdded = false;
                     _certificate.Delete("0.0.0.0", _port);
                 }
             }
