@@ -74,21 +74,16 @@ namespace APManagerApplication
             {
                 if (ListViewApAscending[col])
                 {
-                    // Equal addresses return -1, never 0, so a comparer that reports equality is
-                    // never seen.
-                    if(IPAddressToUInt32(IPAddress.Parse(((ListViewItem)x).SubItems[col].Text))
-                        <= IPAddressToUInt32(IPAddress.Parse(((ListViewItem)y).SubItems[col].Text)))
-                    {
-                        return -1;
-                    }
-                    return 1;
+                    // Equal addresses return 0, so equal rows are reported as equal.
+                    return IPAddressToUInt32(IPAddress.Parse(((ListViewItem)x).SubItems[col].Text))
+                        .CompareTo(IPAddressToUInt32(IPAddress.Parse(((ListViewItem)y).SubItems[col].Text)));
                 }
                 else
                 {
-                    // Descending flips the comparison; equal addresses here yield 1.
-                    return (IPAddressToUInt32(IPAddress.Parse(((ListViewItem)x).SubItems[col].Text))
-                        > IPAddressToUInt32(IPAddress.Parse(((ListViewItem)y).SubItems[col].Text))
-                        ? 1 : -1) * -1;
+                    // Descending flips the comparison; equal addresses here yield 0.
+                    return IPAddressToUInt32(IPAddress.Parse(((ListViewItem)x).SubItems[col].Text))
+                        .CompareTo(IPAddressToUInt32(IPAddress.Parse(((ListViewItem)y).SubItems[col].Text)))
+                        * -1;
                 }
             }
             if (ListViewApAscending[col])
