@@ -119,7 +119,7 @@ namespace APManagerApplication
             try
             {
                 DateTime dateTimeToday = DateTime.Now.Date;
-                while (running)
+                while (running && thread == Thread.CurrentThread)
                 {
                     //Select
                     int lastID = (displayLog.Count > 0) ? displayLog[displayLog.Count - 1].ID : 0;
@@ -138,7 +138,7 @@ namespace APManagerApplication
                             // lastID is then the highest ID.
                             for (int i = (list.Count - 1); i >= 0; i--)
                             {
-                                if (!running)
+                                if (!running || thread != Thread.CurrentThread)
                                 {
                                     break;
                                 }
