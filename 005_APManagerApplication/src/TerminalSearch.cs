@@ -175,7 +175,20 @@ namespace APManagerApplication
             byte[] address = new byte[4];
             IPAddress networkIp = IPAddress.Parse(networkAddress);
             //結果を初期化
-            this.results.Clear();
+            if (this.searchers != null)
+            {
+                for (int i = 0; i < this.searchers.Length; i++)
+                {
+                    if (this.searchers[i] != null)
+                    {
+                        this.searchers[i].Join();
+                    }
+                }
+            }
+            lock (this.resultLock)
+            {
+                this.results.Clear();
+            }
             // Reset before launching, so a Stop from an earlier run does not end this one at once.
             this.isStop = false;
 
@@ -209,8 +222,8 @@ namespace APManagerApplication
                 IPAddress ip = new IPAddress(
                         new byte[]{
                             (Convert.ToByte((uint)t[3] | (uint)(i/Math.Pow(2,24)))),
-                            (Convert.ToByte((uint)t[2] | (uint)(i/Math.Pow(2,16)))),
-                            (Convert.ToByte((uint)t[1] | (uint)(i/Math.Pow(2, 8)))),
+                            (Convert.ToByte((uint)t[2] | ((uint)(i/Math.Pow(2,16)) % 256))),
+                            (Convert.ToByte((uint)t[1] | ((uint)(i/Math.Pow(2, 8)) % 256))),
                             (Convert.ToByte((uint)t[0] | (uint)(i % Math.Pow(2, 8))))
                         }
                     );
