@@ -67,10 +67,10 @@ namespace APManagerService
       }
 
       // 取得したデータを代入する
-      int severity = level / 8;
-      int facility = level % 8;
+      int facility = level / 8;
+      int priority = level % 8;
       this.ap = new DBAP(ap_s[0], "", ap_s[1], ipAddress, 1);
-      this.log = new DBLog(LOG_TYPE.Internal, DateTime.Now, ap_s[0], severity, facility, detail);
+      this.log = new DBLog(LOG_TYPE.Internal, DateTime.Now, ap_s[0], facility, priority, detail);
     }
   }
 }
