@@ -30,7 +30,7 @@ namespace APManagerApplication
         /// </summary>
         MAX,            // 11：行の数
 
-        // FormMain.3.cs での呼び名
+        // FormMain.ApListViews.cs での呼び名
         DateTime = LatestDate,
         Ip = IpAddress,
         Mask = SubnetMask,
@@ -77,7 +77,7 @@ namespace APManagerApplication
         /// </summary>
         MAX,            // 16：行の数
 
-        // FormMain.3.cs での呼び名
+        // FormMain.ApListViews.cs での呼び名
         Auto = AutoChannel,
         Bandwidth = BandWidth,
         AdditionalAuth = AddAuth,

@@ -25,7 +25,7 @@ namespace APManagerApplication
         /// </summary>
         MAX,
 
-        // FormMain.3.cs での呼び名
+        // FormMain.ApListViews.cs での呼び名
         colName = Name,
         colMode = Mode,
         colStatus = Status,

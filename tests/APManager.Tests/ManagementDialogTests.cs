@@ -205,7 +205,7 @@ namespace APManager.Tests
                         .On<FormAliveMonitoring>(f => { UiScript.Get<ComboBox>(f, "comboBoxType").SelectedIndex = 1; UiScript.Type(f, "textBoxInterval", "0"); UiScript.Click(f, "buttonOK"); })
                         .On<FormAliveMonitoring>(f => { UiScript.Type(f, "textBoxInterval", "1"); UiScript.Type(f, "textBoxConsecutive", "2"); UiScript.Click(f, "buttonOK"); });
                     script.Run(() => new FormAliveMonitoring(new[] { device }));
-                    // FormMain.2.cs の処理のとおり、閉じた後に死活監視へ知らせる
+                    // FormMain.ToolbarAndMenus.cs の処理のとおり、閉じた後に死活監視へ知らせる
                     monitor.NotifyUpdateAp(new[] { device });
 
                     Assert.Contains("1～3600", script.Messages[0]);

@@ -13,7 +13,7 @@ using Xunit;
 namespace APManager.Tests
 {
     /// <summary>
-    /// The AP menu's 動作モード and ルーター設定 jobs, each from its dialog (made as FormMain.2.cs
+    /// The AP menu's 動作モード and ルーター設定 jobs, each from its dialog (made as FormMain.ToolbarAndMenus.cs
     /// makes it) through its confirm and FormApSetting to a stand-in AP in router mode (ap2.txt).
     /// </summary>
     public class RouterDialogTests
