@@ -532,7 +532,7 @@ namespace APManagerApplication
                     {
                         // The filter number is padded to two digits. For example, macAddressFilter
                         // 3 shows as "Filter03".
-                        strArray = new string[] { "MACアドレスフィルター　", "Filter" + string.Format("{0:00}", (object)item.macAddressFilter) };
+                        strArray = new string[] { "MACアドレスフィルター　", "Filter" + string.Format("{0:00}", item.macAddressFilter) };
                         listSsidDetail.Items.Add(new ListViewItem(strArray));
                     }
                 }

@@ -186,7 +186,7 @@ namespace APManagerApplication {
             List<DBLog> DBLogList = new List<DBLog>();
 
             // 24時間分データを取る
-            const long TICKS_PER_DAY = 864000000000; // 24 * 60 * 60 * 10000 * 1000;
+            const long TICKS_PER_DAY = TimeSpan.TicksPerDay;
             DateTime endTime = this.dateTimePickerEnd.Value;
 
             // Compares whole day numbers (ticks / 864,000,000,000 = 10,000 ticks per ms ×
