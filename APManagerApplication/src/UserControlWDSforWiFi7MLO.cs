@@ -207,7 +207,8 @@ namespace APManagerApplication
         }
 
         /// <summary>
-        /// Reads the MAC grid into a map keyed by band; returns null on the first invalid address.
+        /// Reads the MAC grid into a map keyed by band (by row number outside MLO); returns null on
+        /// the first invalid address.
         /// </summary>
         private SortedDictionary<int, string> dataGridMacGet(DataGridView dataGrid, SsidItem.Frequency freq, ref string notice)
         {
@@ -216,9 +217,8 @@ namespace APManagerApplication
             {
                 var freqText = row.Cells[0].Value.ToString();
                 // The key is the MLOFreqMap entry whose band text equals the first cell, as
-                // written by dataGridMacReload in MLO mode; an unmatched text gives the int
-                // default key 0.
-                var key = WDSParameter.MLOFreqMap.FirstOrDefault(c => c.Value == freqText).Key;                
+                // written by dataGridMacReload in MLO mode, and the row number otherwise.
+                var key = (freq == SsidItem.Frequency.FreqMLO) ? WDSParameter.MLOFreqMap.FirstOrDefault(c => c.Value == freqText).Key : row.Index + 1;
                 var mac = (row.Cells[1].Value != null) ? row.Cells[1].Value.ToString() : "";
                 if (mac.Length > 0)
                 {
@@ -403,15 +403,16 @@ namespace APManagerApplication
                 }
                 else
                 {
-                    var mac = textSTAAllowMacAddress.Text;
+                    // The text box stays hidden, so the peer is read from the grid's first row.
+                    var mac = (dataGridMacStaMlo.Rows[0].Cells[1].Value != null) ? dataGridMacStaMlo.Rows[0].Cells[1].Value.ToString() : "";
                     if (mac.Length > 0)
                     {
                         if (!Utility.checkMacAddress(ref notice, ref mac))
                         {
-                            textSTAAllowMacAddress.Focus();
+                            dataGridMacStaMlo.Focus();
                             return null;
                         }
-                        textSTAAllowMacAddress.Text = mac;
+                        dataGridMacStaMlo.Rows[0].Cells[1].Value = mac;
                     }
                     // Outside MLO there is one STA peer, stored under key 1, empty if left blank.
                     wdsParameter.StaMACAddressMap[1] = mac;
